@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.IO;
+
+namespace DALTEDOR.Core.Common
+{
+    public static class PathHelper
+    {
+        /// <summary>
+        /// Appends DirectorySeparatorChar when absent, so "C:\Temp" becomes "C:\Temp\" and a path
+        /// already ending in it returns unchanged.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static String GetWithBackslash(string path)
+        {
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            {
+                path += Path.DirectorySeparatorChar;
+            }
+            return path;
+        }
+    }
+}

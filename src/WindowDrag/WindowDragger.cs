@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace WindowDrag
+{
+	internal class WindowDragger
+	{
+		private const int WmSysCommand = 274;
+		private const int ScMove = 61456;
+		private const int HtCaption = 2;
+		private static Control dragControl;
+		[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
+		private static extern bool ReleaseCapture ();
+		[DllImport("user32.dll", EntryPoint = "SendMessage")]
+		private static extern bool SendMessage (IntPtr hWnd, int msg, int wParam, int lParam);
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void EnableDrag (Control c)
+		{
+			WindowDragger.dragControl = c;
+			WindowDragger.dragControl.MouseDown += new MouseEventHandler (WindowDragger.OnMouseDown);
+		}
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private static void OnMouseDown (object sender, MouseEventArgs e)
+		{
+			WindowDragger.ReleaseCapture ();
+			if (WindowDragger.dragControl is Form) {
+				WindowDragger.SendMessage (WindowDragger.dragControl.Handle, WmSysCommand, 61458, 0);
+			} else {
+				WindowDragger.SendMessage (WindowDragger.dragControl.FindForm ().Handle, WmSysCommand, 61458, 0);
+			}
+		}
+	}
+}
