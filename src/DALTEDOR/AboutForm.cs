@@ -31,7 +31,7 @@ namespace DALTEDOR
             InitializeComponent();
 
             // Overwrites the designer URL; the click handler opens whatever text this sets.
-            m_linkHomepage.Text = FormLang.GetLocaleTag();
+            m_linkHomepage.Text = Translator.GetLocaleTag();
         }
         /// <summary>
         /// Attaches the close handler to the control, its children and, through recursion, every
@@ -67,32 +67,32 @@ namespace DALTEDOR
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AboutForm_Load(object sender, EventArgs e)
         {
-            FormLang.TranslateControl(this);
+            Translator.TranslateControl(this);
 
             string info = null;
-            info = FormLang.GetLangByName("MI");
+            info = Translator.GetText("MI");
             // An empty translation leaves the designer text in place; the same check guards every
             // lookup below.
             if (info.Length > 0)
             {
                 m_lb_FrmLang.Text =info+"\r\n\r\n"+ AppActions.GetModuleName()
-                            + "\r\n\r\n" + FormLang.GetLangByName("VSSU");
+                            + "\r\n\r\n" + Translator.GetText("VSSU");
             }
-            info = FormLang.GetLangByName("version");
+            info = Translator.GetText("version");
             if (info.Length > 0)
             {
                 label2.Text = info + " " + AppActions.GetAppVer()
                             + " " + AppActions.GetAppBuild() + " ";
             }
 
-            info = FormLang.GetLangByName("vf");
+            info = Translator.GetText("vf");
             if (info.Length > 0)
             {
                 // A null code means unregistered: the label turns into a clickable link, with
                 // English text used when "RegThisPro" has no translation.
                 if (AppActions.GetRegCode() == null)
                 {
-                    info = FormLang.GetLangByName("RegThisPro");
+                    info = Translator.GetText("RegThisPro");
                     m_regesterinfo.Text = info.Length > 0 ? info : "Register this product";
                     m_regesterinfo.Font = new System.Drawing.Font("Arial", 8.75f, System.Drawing.FontStyle.Underline);
                     m_regesterinfo.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -103,7 +103,7 @@ namespace DALTEDOR
                     m_regesterinfo.Text = info + ":" + AppActions.GetRegCode();
                 }
             }
-            info = FormLang.GetLangByName("feed");
+            info = Translator.GetText("feed");
             if (info.Length > 0)
             {
                 m_linkFeedback.Text = info + ":" + GetVersion();
@@ -117,7 +117,7 @@ namespace DALTEDOR
         private string GetVersion()
         {
             string version = null;
-            switch (AppActions.GetRegmRegVersion())
+            switch (AppActions.GetRegVerType())
             {
                 case RegVerType.Free:
                     version = "Free Version";
@@ -133,7 +133,7 @@ namespace DALTEDOR
                     break;
             }
             // The English edition name is the translation key; an edition not listed passes null.
-            return FormLang.GetLangByName(version);
+            return Translator.GetText(version);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RegesterNow(object sender, EventArgs e)

@@ -48,7 +48,7 @@ namespace DALTEDOR
             loadImage();
             txtSaveFilder.Text = AppHelpers.AppActions.GetDefaultSavePath();
 
-            string s = ClipboardHandler.GetTextFromClipboard();
+            string s = Core.UI.ClipboardHelper.GetURLOnClipboard();
             if (s != null)
             {
                 if (s.Contains("http://www."))
@@ -252,7 +252,7 @@ namespace DALTEDOR
             this.picOK.TabStop = false;
             this.picOK.Text = "Search";
             this.picOK.UseColdFont = true;
-            this.picOK.Click += new System.EventHandler(this.picCancel_Click);
+            this.picOK.Click += new System.EventHandler(this.picOK_Click);
             // 
             // picCancel
             // 
@@ -269,7 +269,7 @@ namespace DALTEDOR
             this.picCancel.TabStop = false;
             this.picCancel.Text = "Cancel";
             this.picCancel.UseColdFont = true;
-            this.picCancel.Click += new System.EventHandler(this.picOK_Click);
+            this.picCancel.Click += new System.EventHandler(this.picCancel_Click);
             // 
             // pictureBoxClose
             // 

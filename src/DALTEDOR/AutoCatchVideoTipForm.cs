@@ -25,7 +25,7 @@ namespace DALTEDOR
             // Controls must exist before TranslateControl can replace their text, and before
             // InitEvents attaches hover images.
             InitializeComponent();
-            FormLang.TranslateControl(this);
+            Translator.TranslateControl(this);
             InitEvents();
         }
 

@@ -69,7 +69,7 @@ namespace DALTEDOR
                 this.Update();
                 i_PositionX = i_PositionX + 247;
                 i_Index++;
-                if (i_Index % 2 == 0)
+                if (i_Index % 3 == 0)
                 {
                     i_PositionX = 3;
                     i_PositionY = i_PositionY + 80;

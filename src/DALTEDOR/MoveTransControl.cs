@@ -349,7 +349,7 @@ namespace DALTEDOR
                 if (j % 2 == 0)
                 {
                     g.DrawLine(pen_black_l, Width - (3 + 1), j * 5, Width - (3 + 1), j * 5 + 5);
-                    g.DrawLine(pen_black_l, 3, j * 5, 3, j * 5 + (3));
+                    g.DrawLine(pen_black_l, 3, j * 5, 3, j * 5 + (5));
                 }
                 else
                 {

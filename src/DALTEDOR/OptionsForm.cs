@@ -52,7 +52,7 @@ namespace DALTEDOR
 
 			txtDownloadDir.Text = AppHelpers.AppActions.GetDownloadDir();
 			txtConvertDir.Text = AppHelpers.AppActions.GetConvertDir();
-			string defDir = AppHelpers.AppActions.ReadString("DirOption", "DefaultFolder");
+			string defDir = AppHelpers.AppActions.ReadSetting("DirOption", "DefaultFolder");
 			// An empty stored default folder falls back to the download folder.
 			if(defDir.Length<1)defDir=AppHelpers.AppActions.GetDownloadDir();
 			txtDefaultFolder.Text = defDir;
@@ -170,6 +170,16 @@ namespace DALTEDOR
 				AppHelpers.AppActions.PreparePath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35754));
 			}
 			
+			// Saved where AppActions' getters and the constructor read them, for every caller.
+			AppHelpers.AppActions.WriteSetting("DirOption", "DownloadFolder", DownloadDir);
+			AppHelpers.AppActions.WriteSetting("DirOption", "ConvertFolder", ConvertDir);
+			AppHelpers.AppActions.WriteSetting("DirOption", "DefaultFolder", GetDefaultFolder);
+			AppHelpers.AppActions.WriteSetting("Option", "ConfirmRemoveDownload", ConfirmRemoveDownload.ToString());
+			AppHelpers.AppActions.WriteSetting("Option", "ConfirmStopDownload", ConfirmStopDownload.ToString());
+			AppHelpers.AppActions.WriteSetting("Option", "ConfirmRemoveConvert", ConfirmRemoveConvert.ToString());
+			AppHelpers.AppActions.WriteSetting("Option", "ConfirmStopConvert", ConfirmStopConvert.ToString());
+			AppHelpers.AppActions.WriteSetting("Option", "MinSysTray", MinSysTray.ToString());
+			AppHelpers.AppActions.WriteSetting("Option", "ConvertAutoPlay", ConvertAutoPlay.ToString());
 			// Callers test DialogResult. Cancel only calls Close, so a modal caller sees Cancel
 			// instead.
 			DialogResult = DialogResult.OK;

@@ -47,7 +47,7 @@ namespace DALTEDOR
 				this.LoadMediaInfo();
 				//放大窗体来适应要播放的媒体大小
 				this.FitToMedia(mFileName);
-				this.FFpegChangeFormat.lc();
+				this.FFpegChangeFormat.Close();
 				// Attached only after the initial fit, so that first sizing is not clamped to the
 				// minimum.
 				this.Resize += new EventHandler(this.PlayMediaForm_Resize);
@@ -74,8 +74,8 @@ namespace DALTEDOR
 		}
 		public void LoadMediaInfo()
 		{
-			FFpegChangeFormat.PdMPTbCrF(mFileName);
-			string a = FFpegChangeFormat.eFvwWfeUm(MediaInfoReader.i1vieprXQnQD0VWPlq0.Length);
+			FFpegChangeFormat.Open(mFileName);
+			string a = FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Duration);
 			// An empty duration leaves the length at 0, so the slider maximum is 0 and the first
 			// tick stops playback.
 			if (a.Length < 1)
@@ -87,7 +87,7 @@ namespace DALTEDOR
 			{
 				lengthtimes = Convert.ToInt32(a);
 				mTime = DurationFormatter.FormatDuration(lengthtimes);
-				this.labelTotal.Text = "视频大小:" + FFpegChangeFormat.eFvwWfeUm(MediaInfoReader.i1vieprXQnQD0VWPlq0.Width).ToString() + " X " + FFpegChangeFormat.eFvwWfeUm(MediaInfoReader.i1vieprXQnQD0VWPlq0.Height).ToString();
+				this.labelTotal.Text = "视频大小:" + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width).ToString() + " X " + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height).ToString();
 				this.labelReadTime.Text = "视频时长： " + mTime;
 			}
 			this.mTimeSlider.Maximum = lengthtimes;
@@ -98,11 +98,12 @@ namespace DALTEDOR
 			try
 			{
 				mediaPlayer1.Show();
-				Text = AppHelpers.AppActions.upXioBMAZ(mFileName);
+				Text = AppHelpers.AppActions.GetFileTitle(mFileName);
 				VideoTimer.Start();
 				// Elapsed time restarts at zero on every Play, whatever the slider shows.
 				elapsedtime = 0;
-				mediaPlayer1.Play(mFileName);
+				mediaPlayer1.Duration = lengthtimes;
+				mediaPlayer1.Play(mFileName, mediaPlayer1.IsVideo);
 				mTimeSlider.Enabled = true;
 				mTimeSlider.Cursor = Cursors.Hand;
 				mPlayMediaState = PlayMediaState.Playing;
@@ -115,7 +116,7 @@ namespace DALTEDOR
 		}
 		public void Resume()
 		{
-			mediaPlayer1.Resume();
+			mediaPlayer1.PalayResume();
 		}
 		public void Pause()
 		{
@@ -145,9 +146,9 @@ namespace DALTEDOR
 		private Size GetMediaSize(string filename)
 		{
 			// Convert.ToInt16 throws on an empty or non-numeric value or one above 32767.
-			int width = System.Convert.ToInt16(FFpegChangeFormat.eFvwWfeUm(MediaInfoReader.i1vieprXQnQD0VWPlq0.Width));
-			int height = System.Convert.ToInt16(FFpegChangeFormat.eFvwWfeUm(MediaInfoReader.i1vieprXQnQD0VWPlq0.Height));
-			FFpegChangeFormat.lc();
+			int width = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width));
+			int height = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height));
+			FFpegChangeFormat.Close();
 			return new Size(width, height);
 		}
 		protected void PlayMediaForm_Resize(object sender, EventArgs e)
@@ -197,7 +198,7 @@ namespace DALTEDOR
 		}
 		private void SeekToElapsed()
 		{
-            this.mediaPlayer1.SeekVideo(this.elapsedtime);
+            this.mediaPlayer1.DrapPosition(this.elapsedtime);
 		}
 		/// <summary>
 		/// Wired to picStatus.Click; it moves Stop to Playing, Playing to Pause, and Pause back to
@@ -223,7 +224,7 @@ namespace DALTEDOR
 				else
 				{
 					this.elapsedtime = this.mTimeSlider.Value;
-					this.mediaPlayer1.SeekVideo(this.elapsedtime);
+					this.mediaPlayer1.DrapPosition(this.elapsedtime);
 				}
 			}
 			else if (this.mPlayMediaState == PlayMediaState.Playing)

@@ -255,10 +255,6 @@ namespace DALTEDOR
 			, int nTimeToHide
 			)
 		{
-			// A call while the popup is not hidden is ignored, so new text never replaces the
-			// popup's current content.
-			if (taskbarState == TaskbarStates.hidden)
-			{
 				// Restore full size
 				realSize = itemSize;
 
@@ -356,7 +352,6 @@ namespace DALTEDOR
 					// Start popup again
 					this.Refresh();
 				}				
-			}
 		}
 
 		/// <summary>
@@ -455,13 +450,13 @@ namespace DALTEDOR
 	    	{
 		    	contentMode = LinkExpandState.extended;    	
 		    	nSizeInc = 400;
-		    	linkLabel1.Text = GlobalVariable.strSystransMore;
+		    	linkLabel1.Text = GlobalVariable.strSystransLess;
 	    	}
 	    	else
 	    	{
 		    	contentMode = LinkExpandState.basic;    	
 		    	nSizeInc = -400;
-		    	linkLabel1.Text = GlobalVariable.strSystransLess;
+		    	linkLabel1.Text = GlobalVariable.strSystransMore;
 	    	}
 
 			int nTopBackup = this.Top;

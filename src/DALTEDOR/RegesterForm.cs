@@ -473,7 +473,7 @@ namespace DALTEDOR
             }
             UpdateVersionLabel();
             // Translation runs last so it covers texts set above, including the version label.
-            LanguageTranslator.TranslateControl(this);
+            Translator.TranslateControl(this);
         }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
@@ -498,7 +498,7 @@ namespace DALTEDOR
                     break;
             }
 
-            LanguageTranslator.TranslateControl(lblRegisteredVersion);
+            Translator.TranslateControl(lblRegisteredVersion);
         }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

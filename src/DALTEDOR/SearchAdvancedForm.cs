@@ -12,7 +12,7 @@ namespace DALTEDOR
         public SearchAdvancedForm(int iDuration, int iDownloadDate)
         {
             this.InitializeComponent();
-            h.UIConstants.TranslateControl(this);
+            h.Translator.TranslateControl(this);
 
             this._Duration = iDuration;
             this._DownloadDate = iDownloadDate;

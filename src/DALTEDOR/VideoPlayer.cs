@@ -388,6 +388,15 @@ namespace DALTEDOR
         }
 
         /// <summary>
+        /// 指定播放的是视频还是音频
+        /// </summary>
+        public bool IsVideo
+        {
+            get { return m_bIsVideo; }
+            set { m_bIsVideo = value; }
+        }
+
+        /// <summary>
         /// 当前播放位置,以秒为单位
         /// </summary>
         public int Position
@@ -478,12 +487,18 @@ namespace DALTEDOR
         {
             components = new System.ComponentModel.Container();
             m_clockTime = new System.Windows.Forms.Timer(this.components);
+            m_Timer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // m_clockTime
             // 
             m_clockTime.Interval = 1000;
             m_clockTime.Tick += new System.EventHandler(m_clockTime_Tick);
+            // 
+            // m_Timer
+            // 
+            m_Timer.Enabled = true;
+            m_Timer.Tick += new System.EventHandler(m_Timer_Tick);
             // 
             // VideoPlayer
             // 
@@ -507,6 +522,15 @@ namespace DALTEDOR
         }
         #endregion
 
+    } // end class
+
+    /// <summary>
+    /// The name the player hosts use for VideoPlayer.
+    /// </summary>
+    public class MediaPlayer : VideoPlayer
+    {
+    }
+
         #region PlayMediaState Enum
         public enum PlayMediaState
         {
@@ -515,5 +539,4 @@ namespace DALTEDOR
            Stop            //停止
         }
         #endregion
-    } // end class
 } // end namespace

@@ -127,9 +127,9 @@ namespace DALTEDOR
 
 
 
-            this.mediaPlayer1.PlayEvent += new
+            this.mediaPlayer1.PlayEvent += delegate { mediaPlayer_PlayEvent(true); };
 
-            MediaPlayer.PlayEventDelegate(mediaPlayer_PlayEvent);
+            this.mediaPlayer1.StopEvent += delegate { mediaPlayer_PlayEvent(false); };
 
 
             // A missing setting falls back to the platform's default video folder.
@@ -399,7 +399,7 @@ namespace DALTEDOR
         {
 
             // Translating before base.OnLoad means Load subscribers already see translated text.
-            h.LanguageManager.TranslateControl(this);
+            h.Translator.TranslateControl(this);
 
 
 
@@ -806,7 +806,9 @@ namespace DALTEDOR
 
                 this.mediaPlayer1.IsVideo = Convert.ToBoolean(drv[ProcessPatcher.DecryptString(53218)]);
 
-                this.mediaPlayer1.Play(strFileName);
+                this.mediaPlayer1.Duration = this.iDurationSecond;
+
+                this.mediaPlayer1.Play(strFileName, this.mediaPlayer1.IsVideo);
 
 
 
@@ -905,7 +907,7 @@ namespace DALTEDOR
             if (_PlayMediaState == PlayMediaState.Pause)
             {
 
-                this.mediaPlayer1.Resume();
+                this.mediaPlayer1.PalayResume();
 
                 this.tmrDisplayVideoPlayingProcess.Start();
 
@@ -1118,7 +1120,7 @@ namespace DALTEDOR
             catch (Exception ex)
             {
 
-                Logging.ErrorLogger.WriteLog(ProcessPatcher.DecryptString(53388), ex.ToString());
+                Logging.ErrorLogger.Log(ProcessPatcher.DecryptString(53388), ex.ToString());
 
             }
 
@@ -1454,7 +1456,7 @@ namespace DALTEDOR
 
             string msg = ProcessPatcher.DecryptString(54902);
 
-            msg = h.LanguageManager.GetText(ProcessPatcher.DecryptString(55008));
+            msg = h.Translator.GetText(ProcessPatcher.DecryptString(55008));
 
 
 
@@ -1539,7 +1541,7 @@ namespace DALTEDOR
 
             string msg = ProcessPatcher.DecryptString(55096);
 
-            msg = h.LanguageManager.GetText(ProcessPatcher.DecryptString(55202));
+            msg = h.Translator.GetText(ProcessPatcher.DecryptString(55202));
 
 
 
@@ -1667,7 +1669,7 @@ namespace DALTEDOR
 
         {
 
-            using (VideoPlayerNewOptionForm optionForm = new VideoPlayerNewOptionForm())
+            using (OptionsForm optionForm = new OptionsForm())
             {
                 if (optionForm.ShowDialog() == DialogResult.OK)
                 {
@@ -1840,7 +1842,7 @@ namespace DALTEDOR
 
         {
 
-            mediaPlayer1.SeekVideo(this.iCount);
+            mediaPlayer1.DrapPosition(this.iCount);
 
         }
 

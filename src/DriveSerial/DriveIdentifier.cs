@@ -21,7 +21,7 @@ namespace DriveSerial
         private const int IdeAtapiIdentify = 0xa1;
         private const int IdeAtaIdentify = 0xec;
         private const int IdentifyBufferSize = 0x200;
-        private const uint DfpReceiveDriveData = 0x7c080;
+        private const uint DfpReceiveDriveData = 0x7C088;
 
         [DllImport("kernel32.dll", EntryPoint = "DeviceIoControl")]
         private static extern int DeviceIoControl(uint p0, uint p1,
@@ -78,7 +78,7 @@ namespace DriveSerial
                 input.TaskFile.Command = identifyCommand;
                 input.DriveNumber = driveIndex;
 
-                if (DeviceIoControl(handle, 0x7c080, ref input, Marshal.SizeOf(input), ref output, Marshal.SizeOf(output), ref bytesReturned, 0) != 0)
+                if (DeviceIoControl(handle, 0x7C088, ref input, Marshal.SizeOf(input), ref output, Marshal.SizeOf(output), ref bytesReturned, 0) != 0)
                 {
                     StringBuilder builder = new StringBuilder();
                     // Bytes 20 to 39 hold the 20-character serial field. Ten words come before it,

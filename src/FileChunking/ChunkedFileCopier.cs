@@ -43,14 +43,9 @@ namespace FileChunking
                 File.Delete(destination);
             }
 
-            if (totalSize > BufferSize)
-            {
-                buffer = new byte[BufferSize];
-                sourceStream.BeginRead(buffer, 0, BufferSize, new AsyncCallback(
-                    ReadCallback), null);
-            }
-            else
-                fileStream.Close();
+            buffer = new byte[Math.Min(totalSize, BufferSize)];
+            sourceStream.BeginRead(buffer, 0, buffer.Length, new AsyncCallback(
+                ReadCallback), null);
         }
         bool continueCopy = true;
         public void Cancel()

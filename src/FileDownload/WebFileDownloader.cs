@@ -77,6 +77,7 @@ namespace FileDownload
                     bc = s.Read(buff, 0, 1024);
                 }
                 result = m;
+                b = true;
             }
             catch (Exception ex)
             {

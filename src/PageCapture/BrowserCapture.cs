@@ -23,7 +23,7 @@ namespace PageCapture
             browser = new WebBrowser();
             browser.ScriptErrorsSuppressed = true;
             browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(OnDocumentCompleted);
-            browser.Navigate(realUrl);
+            browser.Navigate(url_string);
         }
 
         void OnDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

@@ -44,14 +44,14 @@ namespace Registration
 				}
 				string localKey = AppActions.CfdgxoPsLF ();
 				if (this.EqualsIgnoreCase (localKey, text) && this.VerifyModuleHash (text5, target)) {
-					AppActions.nmlrO7Ncrh (text4);
-					AppActions.po (true);
+					AppActions.SetRegName (text4);
+					AppActions.SetRegistered (true);
 					if (this.EqualsIgnoreCase (text3, "lite")) {
-						AppActions.X5erZUrEJh (RegVerType.Lite);
+						AppActions.SetRegVerType (RegVerType.Lite);
 					} else if (this.EqualsIgnoreCase (text3, "pro")) {
-						AppActions.X5erZUrEJh (RegVerType.Pro);
+						AppActions.SetRegVerType (RegVerType.Pro);
 					} else if (this.EqualsIgnoreCase (text3, "std")) {
-						AppActions.X5erZUrEJh (RegVerType.Std);
+						AppActions.SetRegVerType (RegVerType.Std);
 					}
 					flag = true;
 				}
@@ -97,10 +97,10 @@ namespace Registration
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string[] ReadLicenseFields ()
 		{
-			string path = AppActions.WkIgR9h4t2 () + "\\reg.txt";
+			string path = AppActions.GetDataPath () + "\\reg.txt";
 			string[] result;
 			if (!File.Exists (path)) {
-				AppActions.po (false);
+				AppActions.SetRegistered (false);
 				result = null;
 			} else {
 				string text = null;
@@ -111,7 +111,7 @@ namespace Registration
 				DesStringCipher desStringCipher = new DesStringCipher ();
 				text2 = desStringCipher.Decrypt (text, "sun123");
 				if (text2 == null) {
-					AppActions.po (false);
+					AppActions.SetRegistered (false);
 					result = null;
 				} else {
 					result = text2.Split (new char[] {
@@ -129,8 +129,8 @@ namespace Registration
 			FileStream fileStream = null;
 			StreamWriter streamWriter = null;
 			try {
-				string text = AppActions.WkIgR9h4t2 ();
-				if (!AppActions.h3sF0tgnQ (text)) {
+				string text = AppActions.GetDataPath ();
+				if (!AppActions.DirectoryExists (text)) {
 					AppActions.pu (text);
 				}
 				string path = text + "\\reg.txt";
@@ -139,7 +139,7 @@ namespace Registration
 				streamWriter.WriteLine (str);
 				result = true;
 			} catch (Exception ex) {
-				ErrorLogger.mG5GHo6Yv ("RW Error", ex.Message);
+				ErrorLogger.Log ("RW Error", ex.Message);
 			} finally {
 				if (streamWriter != null) {
 					streamWriter.Close ();

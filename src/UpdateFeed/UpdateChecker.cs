@@ -15,7 +15,7 @@ namespace UpdateFeed
             string xml_name = cdm_dir + ProcessMemory.ProcessPatcher.DecryptString(0x5530);
             DownloadFile(xml_name);
 
-            if (!AppHelpers.AppActions.DTpy9LiGo(xml_name))
+            if (!AppHelpers.AppActions.IsFile(xml_name))
                 return;
             z.XmlDocumentWrapper xmlDoc = new z.XmlDocumentWrapper(xml_name);
             XmlNodeList xmlNodeList = null;
@@ -56,7 +56,7 @@ namespace UpdateFeed
             xmlNodeList = xmlDoc.ss(ProcessMemory.ProcessPatcher.DecryptString(0x5618));
             for (int k = 0; k < xmlNodeList.Count; k++)
             {
-                if (xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x563A)].Value.Trim().Equals(AppHelpers.AppActions.s0Xrsg9d5L().ToString(),StringComparison.CurrentCultureIgnoreCase))
+                if (xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x563A)].Value.Trim().Equals(AppHelpers.AppActions.GetRegVerType().ToString(),StringComparison.CurrentCultureIgnoreCase))
                 {
                     ProgramEntry file = new ProgramEntry();
                     file.Id = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x564C)].Value.Trim();

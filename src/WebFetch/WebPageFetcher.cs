@@ -44,7 +44,7 @@ namespace WebFetch
             }
             catch (Exception e)
             {
-                Logging.ErrorLogger.ff(ProcessMemory.ProcessPatcher.DecryptString(0x572A), e.ToString());
+                Logging.ErrorLogger.Log(ProcessMemory.ProcessPatcher.DecryptString(0x572A), e.ToString());
             }
             try
             {
@@ -53,7 +53,7 @@ namespace WebFetch
             }
             catch (Exception e)
             {
-                Logging.ErrorLogger.ff(ProcessMemory.ProcessPatcher.DecryptString(0x5738), e.ToString());
+                Logging.ErrorLogger.Log(ProcessMemory.ProcessPatcher.DecryptString(0x5738), e.ToString());
             }
             if (stream == null)
                 return m_result;
@@ -65,7 +65,7 @@ namespace WebFetch
             catch (Exception e)
             {
 
-                Logging.ErrorLogger.ff(ProcessMemory.ProcessPatcher.DecryptString(0x5746), e.ToString());
+                Logging.ErrorLogger.Log(ProcessMemory.ProcessPatcher.DecryptString(0x5746), e.ToString());
             }
             reader.Close();
             stream.Close();

@@ -5,7 +5,7 @@ using ProcessMemory;
 namespace ZipWriting
 {
     using ICSharpCode.SharpZipLib.BZip2;
-    using ICSharpCode.SharpZipLib.Checksums;
+    using ICSharpCode.SharpZipLib.Checksum;
     using ICSharpCode.SharpZipLib.Zip;
     using ICSharpCode.SharpZipLib.Zip.Compression;
     using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
@@ -155,11 +155,6 @@ namespace ZipWriting
                     break;
 
                 case CompressionMethod.BZip2:
-                    // Taken before any compressed byte is written, so CloseEntry can measure the
-                    // BZip2 output as the growth of the base stream.
-                    bzipStartPosition = baseOutputStream_.Position;
-                    bzipStream = new BZip2OutputStream(new Streams.ForwardingStream(baseOutputStream_));
-
                     if ((entry.CompressedSize < 0) || (entry.Size < 0) || (entry.Crc < 0))
                     {
                         flags |= 8;
@@ -256,6 +251,13 @@ namespace ZipWriting
             if (method == CompressionMethod.Deflated)
             {
                 deflater_.Reset();
+            }
+            else if (method == CompressionMethod.BZip2)
+            {
+                // Taken after the local header, before the BZip2 stream writes its first byte, so
+                // CloseEntry can measure the BZip2 output as the growth of the base stream.
+                bzipStartPosition = baseOutputStream_.Position;
+                bzipStream = new BZip2OutputStream(new Streams.ForwardingStream(baseOutputStream_));
             }
             entrySize = 0;
         }
@@ -390,7 +392,7 @@ namespace ZipWriting
             }
 
             // CRC and entrySize cover the uncompressed input, whatever the method.
-            crc.Update(buffer, offset, count);
+            crc.Update(new ArraySegment<byte>(buffer, offset, count));
             entrySize += count;
         }
 

@@ -48,8 +48,8 @@ namespace h {
             // An empty or one-character code leaves translationAvailable false, so
             // TranslateControl does nothing.
             if (LanguageCode.Length > 1) {
-                translationPath = AppHelpers.AppActions.wq5rXEmRhh() + ProcessMemory.ProcessPatcher.DecryptString(37800) + LanguageCode + ProcessMemory.ProcessPatcher.DecryptString(37806);
-                if (AppHelpers.AppActions.DTpy9LiGo(translationPath)) {
+                translationPath = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37800) + LanguageCode + ProcessMemory.ProcessPatcher.DecryptString(37806);
+                if (AppHelpers.AppActions.IsFile(translationPath)) {
                     translationAvailable = true;
                     translations = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37818), ProcessMemory.ProcessPatcher.DecryptString(37838), translationPath);
                 }
@@ -188,12 +188,20 @@ namespace h {
             string result = c;
             string text = AppHelpers.AppActions.TLerHpIf6o();
             if (text.Length > 1) {
-                string s2 = AppHelpers.AppActions.wq5rXEmRhh() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
-                if (AppHelpers.AppActions.DTpy9LiGo(s2)) {
+                string s2 = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
+                if (AppHelpers.AppActions.IsFile(s2)) {
                     result = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37958), c, s2);
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The translation of a key, or "" when no language file is in use, so callers keep their
+        /// design-time texts.
+        /// </summary>
+        public static string GetText(string key) {
+            return translationAvailable ? TranslateText(key) : "";
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -202,7 +210,7 @@ namespace h {
             string result = null;
             // The None and Lite editions get one fixed value whatever the language. Every other
             // edition starts from a default that only two language codes replace.
-            if (AppHelpers.AppActions.s0Xrsg9d5L() == RegVerType.None || AppHelpers.AppActions.s0Xrsg9d5L() == RegVerType.Lite) {
+            if (AppHelpers.AppActions.GetRegVerType() == RegVerType.None || AppHelpers.AppActions.GetRegVerType() == RegVerType.Lite) {
                 return ProcessMemory.ProcessPatcher.DecryptString(37978);
             }
             result = ProcessMemory.ProcessPatcher.DecryptString(38072);

@@ -1,0 +1,8 @@
+namespace App.PathSafety
+{
+	internal enum PathKind
+	{
+		CheckFilderName,
+		CheckFilePath
+	}
+}

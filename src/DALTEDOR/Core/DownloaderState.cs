@@ -1,0 +1,12 @@
+namespace DALTEDOR.Core
+{
+	public enum DownloaderState
+	{
+		NeedToPrepare,
+		Preparing,
+		WaitingForReconnect,
+		Working,
+		Ended,
+		EndedWithError
+	}
+}

@@ -1,0 +1,9 @@
+namespace DALTEDOR.Core.Extensions
+{
+    public interface IExtension
+    {
+        string Name { get; }
+
+        IUIExtension UIExtension { get; }
+    }
+}

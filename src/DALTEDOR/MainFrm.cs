@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using AppHelpers;
+using DALTEDOR.Core.Extensions;
+
+namespace DALTEDOR
+{
+	/// <summary>
+	/// The main window: the Downloads, Convert and Player pages, and the menu that opens the
+	/// Options, Settings and About dialogs.
+	/// </summary>
+	public class MainFrm : Form
+	{
+		private readonly List<IExtension> extensions = new List<IExtension>();
+		private readonly TabControl pages = new TabControl();
+
+		public MainFrm()
+		{
+			Text = GlobalVariable.strAppName;
+			Size = new Size(900, 600);
+			StartPosition = FormStartPosition.CenterScreen;
+
+			new Registration.LicenseManager().TryActivate();
+
+			DownloadSearch = new DownloadSearch();
+			ConvertVideo = new ConvertVideo();
+			VideoPlayer = new VideoPlayerNew();
+			AddPage("Downloads", DownloadSearch);
+			AddPage("Convert", ConvertVideo);
+			AddPage("Player", VideoPlayer);
+			pages.Dock = DockStyle.Fill;
+			Controls.Add(pages);
+
+			MenuStrip menu = new MenuStrip();
+			menu.Items.Add("Options", null, delegate { ShowOptions(); });
+			menu.Items.Add("Settings", null, delegate { ShowSettings(); });
+			menu.Items.Add("About", null, delegate { using (AboutForm about = new AboutForm()) about.ShowDialog(this); });
+			MainMenuStrip = menu;
+			Controls.Add(menu);
+
+			Shown += delegate
+			{
+				if (!AppActions.GetNewAutoCatchVideo())
+					using (AutoCatchVideoTipForm tip = new AutoCatchVideoTipForm())
+						tip.ShowDialog(this);
+			};
+		}
+
+		public DownloadSearch DownloadSearch { get; private set; }
+		public ConvertVideo ConvertVideo { get; private set; }
+		public VideoPlayerNew VideoPlayer { get; private set; }
+
+		private void AddPage(string title, Control page)
+		{
+			TabPage tab = new TabPage(title);
+			page.Dock = DockStyle.Fill;
+			tab.Controls.Add(page);
+			pages.TabPages.Add(tab);
+		}
+
+		private void ShowOptions()
+		{
+			using (OptionsForm options = new OptionsForm())
+			{
+				if (options.ShowDialog(this) != DialogResult.OK)
+					return;
+				AppActions.WriteSetting("DirOption", "DownloadFolder", options.DownloadDir);
+				AppActions.WriteSetting("DirOption", "ConvertFolder", options.ConvertDir);
+				AppActions.WriteSetting("DirOption", "DefaultFolder", options.GetDefaultFolder);
+				AppActions.WriteSetting("Option", "ConfirmRemoveDownload", options.ConfirmRemoveDownload.ToString());
+				AppActions.WriteSetting("Option", "ConfirmStopDownload", options.ConfirmStopDownload.ToString());
+				AppActions.WriteSetting("Option", "ConfirmRemoveConvert", options.ConfirmRemoveConvert.ToString());
+				AppActions.WriteSetting("Option", "ConfirmStopConvert", options.ConfirmStopConvert.ToString());
+				AppActions.WriteSetting("Option", "MinSysTray", options.MinSysTray.ToString());
+				AppActions.WriteSetting("Option", "ConvertAutoPlay", options.ConvertAutoPlay.ToString());
+			}
+		}
+
+		private void ShowSettings()
+		{
+			// Filled in when the settings dialog lands.
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace DALTEDOR
+{
+	public enum RegVerType
+	{
+		None,
+		Free,
+		Lite,
+		Std,
+		Pro
+	}
+}

@@ -1,0 +1,9 @@
+namespace PageCapture
+{
+	internal enum CaptureState
+	{
+		Initial,
+		FormSubmitted,
+		Completed
+	}
+}

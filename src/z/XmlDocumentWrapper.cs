@@ -1,0 +1,19 @@
+using System.Xml;
+
+namespace z
+{
+	internal class XmlDocumentWrapper
+	{
+		private readonly XmlDocument document = new XmlDocument();
+
+		public XmlDocumentWrapper(string path)
+		{
+			document.Load(path);
+		}
+
+		public XmlNodeList ss(string xpath)
+		{
+			return document.SelectNodes(xpath);
+		}
+	}
+}
