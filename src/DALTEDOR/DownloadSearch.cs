@@ -170,8 +170,14 @@ namespace DALTEDOR
 			if (!Extension.Notifications.Settings.Default.ShowBallon)
 				return;
 
-			if (popup == null || popup.IsDisposed)
+			// A popup that has hidden is replaced: ShowWindow maps its X window again, but Mono's
+			// WinForms does not learn of it and would neither size nor paint it.
+			if (popup == null || popup.TaskbarState == TaskFormBase.TaskbarStates.hidden)
+			{
+				if (popup != null)
+					popup.Dispose();
 				popup = new DownloadEndedPopup();
+			}
 			popup.Show(Path.GetFileName(downloader.LocalFile),
 				downloader.State == DownloaderState.Ended ? "Download complete." : "Download failed.",
 				500, Extension.Notifications.Settings.Default.BallonTimeout, 500);

@@ -3,7 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using AppHelpers;
+using DALTEDOR.Core;
 using DALTEDOR.Core.Extensions;
+using DALTEDOR.Extension.AutoDownloads;
+using DALTEDOR.Extension.Protocols;
+using DALTEDOR.Extension.SpeedLimit;
+using DALTEDOR.Extension.WindowsIntegration;
 
 namespace DALTEDOR
 {
@@ -13,7 +18,6 @@ namespace DALTEDOR
 	/// </summary>
 	public class MainFrm : Form
 	{
-		private readonly List<IExtension> extensions = new List<IExtension>();
 		private readonly TabControl pages = new TabControl();
 
 		public MainFrm()
@@ -23,6 +27,13 @@ namespace DALTEDOR
 			StartPosition = FormStartPosition.CenterScreen;
 
 			new Registration.LicenseManager().TryActivate();
+
+			// The speed limit is registered before the auto downloads, which look it up.
+			List<IExtension> extensions = AppManager.Instance.Application.Extensions;
+			extensions.Add(new HttpFtpProtocolExtension());
+			extensions.Add(new SpeedLimitExtension());
+			extensions.Add(new AutoDownloadsExtension());
+			extensions.Add(new WindowsIntegrationExtension());
 
 			DownloadSearch = new DownloadSearch();
 			ConvertVideo = new ConvertVideo();
@@ -80,7 +91,8 @@ namespace DALTEDOR
 
 		private void ShowSettings()
 		{
-			// Filled in when the settings dialog lands.
+			using (SettingsForm settings = new SettingsForm(AppManager.Instance.Application.Extensions))
+				settings.ShowDialog(this);
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace DALTEDOR
         public SettingsForm(IEnumerable<IExtension> extensions)
         {
             Text = "Settings";
-            ClientSize = new System.Drawing.Size(340, 400);
+            ClientSize = new System.Drawing.Size(440, 400);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
@@ -38,14 +38,14 @@ namespace DALTEDOR
 
             Button btnOK = new Button();
             btnOK.Text = "OK";
-            btnOK.Location = new System.Drawing.Point(172, 368);
+            btnOK.Location = new System.Drawing.Point(272, 368);
             btnOK.Click += new EventHandler(btnOK_Click);
             Button btnCancel = new Button();
             btnCancel.Text = "Cancel";
             btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new System.Drawing.Point(256, 368);
+            btnCancel.Location = new System.Drawing.Point(356, 368);
             tabViews.Location = new System.Drawing.Point(4, 4);
-            tabViews.Size = new System.Drawing.Size(332, 356);
+            tabViews.Size = new System.Drawing.Size(432, 356);
             Controls.Add(tabViews);
             Controls.Add(btnOK);
             Controls.Add(btnCancel);
@@ -67,7 +67,8 @@ namespace DALTEDOR
         private void AddTab(Control view)
         {
             TabPage page = new TabPage(view.Text);
-            view.Location = new System.Drawing.Point(6, 6);
+            page.Padding = new Padding(6);
+            view.Dock = DockStyle.Fill;
             page.Controls.Add(view);
             tabViews.TabPages.Add(page);
         }

@@ -42,31 +42,25 @@ namespace VDS.Tests
 		}
 
 		/// <summary>
-		/// Runs action while a timer answers each modal window that opens over it (message box,
-		/// folder picker) by closing it, and returns the opened windows' types in order.
+		/// Runs open while a timer hands each modal window that opens over it (message box,
+		/// folder picker, dialog) once to answer, which must close it.
 		/// </summary>
-		private static List<string> AnswerModals(Form owner, Action action)
+		private static void Modal(Action open, Action<Form> answer)
 		{
-			List<string> opened = new List<string>();
+			List<Form> seen = new List<Form>();
 			Timer timer = new Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate
 			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !seen.Contains(f)).ToList())
 				{
-					if (form != owner && form.Modal)
-					{
-						// Mono's message box draws its text; it keeps it in msgbox_text.
-						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						opened.Add(form.GetType().Name + ":" + (text != null ? text.GetValue(form) : form.Text));
-						form.Close();
-					}
+					seen.Add(form);
+					answer(form);
 				}
 			};
 			timer.Start();
-			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
-			return opened;
+			try { open(); }
+			finally { timer.Dispose(); }
 		}
 
 		private static string BackupIni()
@@ -161,7 +155,14 @@ namespace VDS.Tests
 				{
 					form.Show();
 					Find<TextBox>(form, "txtDownloadDir").Text = Path.Combine(Path.GetTempPath(), "a#b");
-					List<string> opened = AnswerModals(form, () => Click(Find<Control>(form, "ok")));
+					List<string> opened = new List<string>();
+					Modal(() => Click(Find<Control>(form, "ok")), modal =>
+					{
+						// Mono's message box draws its text; it keeps it in msgbox_text.
+						FieldInfo text = modal.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+						opened.Add(modal.GetType().Name + ":" + (text != null ? text.GetValue(modal) : modal.Text));
+						modal.Close();
+					});
 					Assert.NotEqual(DialogResult.OK, form.DialogResult);
 					Assert.Contains(App.Configuration.SettingsReader.GetSetting03(), opened[0]);
 					// The picker opens again after the message (Mono titles it "Browse For Folder").
@@ -173,24 +174,22 @@ namespace VDS.Tests
 		}
 
 		[Fact]
-		public void SearchAdvancedFormReturnsChosenCodesOnOkOnly()
+		public void AdvancedSearchOpensWithKeptCodesAndKeepsThemOnCancel()
 		{
-			using (SearchAdvancedForm form = new SearchAdvancedForm(2, 1))
+			using (DownloadSearch page = new DownloadSearch())
 			{
-				RadioButton kept = Find<GroupBox>(form, "gbDuration").Controls.OfType<RadioButton>().Single(r => r.Checked);
-				Assert.Equal(2, kept.TabIndex);
-				RadioButton other = Find<GroupBox>(form, "gbDuration").Controls.OfType<RadioButton>().First(r => r.TabIndex != 2);
-				other.Checked = true;
-				Click(Find<Control>(form, "btnOk"));
-				Assert.Equal(DialogResult.OK, form.DialogResult);
-				Assert.Equal(other.TabIndex, form.Duration);
-				Assert.Equal(1, form.DownloadDate);
-			}
-			using (SearchAdvancedForm form = new SearchAdvancedForm(2, 1))
-			{
-				Find<GroupBox>(form, "gbDuration").Controls.OfType<RadioButton>().First(r => r.TabIndex != 2).Checked = true;
-				Click(Find<Control>(form, "btnCancel"));
-				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				Button advanced = All(page).OfType<Button>().First(b => b.Text == "Advanced");
+				List<string> shown = new List<string>();
+				Action<string, string> choose = (radio, button) => Modal(() => Click(advanced), form =>
+				{
+					shown.Add(Find<GroupBox>(form, "gbDownloadDate").Controls.OfType<RadioButton>().Single(r => r.Checked).Name);
+					Find<RadioButton>(form, radio).Checked = true;
+					Click(Find<Control>(form, button));
+				});
+				choose("rdoAfter", "btnOk");
+				choose("rdoBefore", "btnCancel");
+				choose("rdoBefore", "btnCancel");
+				Assert.Equal(new[] { "rdoAnytime", "rdoAfter", "rdoAfter" }, shown);
 			}
 		}
 

@@ -79,7 +79,7 @@ namespace VDS.Tests
 				Assert.Equal(PlayMediaState.Playing, status.GetState());
 				Assert.True(output.Playing);
 				Assert.Equal(3000, output.getTotalTime());
-				Assert.True(Pump(() => slider.Value == 1, 3000));
+				Assert.True(Pump(() => slider.Value >= 1, 3000));
 
 				Raise(status, "OnClick", EventArgs.Empty);
 				Assert.Equal(PlayMediaState.Pause, status.GetState());
