@@ -196,13 +196,13 @@ namespace AppHelpers
 		public static string GetDownloadDir()
 		{
 			string dir = ReadSetting("DirOption", "DownloadFolder");
-			return dir.Length > 0 ? dir : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VDS Download");
+			return dir.Length > 0 ? dir : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VDSDownload");
 		}
 
 		public static string GetConvertDir()
 		{
 			string dir = ReadSetting("DirOption", "ConvertFolder");
-			return dir.Length > 0 ? dir : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VDS Convert");
+			return dir.Length > 0 ? dir : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VDSConvert");
 		}
 
 		public static string GetDefaultSavePath()

@@ -211,7 +211,7 @@ namespace DALTEDOR
 			base.OnPaint(e);
 			using (Font bold = new Font(Font, FontStyle.Bold))
 				e.Graphics.DrawString("" + titleText, bold, Brushes.Black, new RectangleF(8, 24, Width - 16, 20));
-			e.Graphics.DrawString("" + contentText, Font, Brushes.Black, new RectangleF(8, 46, Width - 16, Height - 50));
+			e.Graphics.DrawString("" + contentText, Font, Brushes.Black, new RectangleF(8, 46, Width - 16, 40));
 		}
 	}
 }

@@ -74,19 +74,7 @@ namespace DALTEDOR
 		private void ShowOptions()
 		{
 			using (OptionsForm options = new OptionsForm())
-			{
-				if (options.ShowDialog(this) != DialogResult.OK)
-					return;
-				AppActions.WriteSetting("DirOption", "DownloadFolder", options.DownloadDir);
-				AppActions.WriteSetting("DirOption", "ConvertFolder", options.ConvertDir);
-				AppActions.WriteSetting("DirOption", "DefaultFolder", options.GetDefaultFolder);
-				AppActions.WriteSetting("Option", "ConfirmRemoveDownload", options.ConfirmRemoveDownload.ToString());
-				AppActions.WriteSetting("Option", "ConfirmStopDownload", options.ConfirmStopDownload.ToString());
-				AppActions.WriteSetting("Option", "ConfirmRemoveConvert", options.ConfirmRemoveConvert.ToString());
-				AppActions.WriteSetting("Option", "ConfirmStopConvert", options.ConfirmStopConvert.ToString());
-				AppActions.WriteSetting("Option", "MinSysTray", options.MinSysTray.ToString());
-				AppActions.WriteSetting("Option", "ConvertAutoPlay", options.ConvertAutoPlay.ToString());
-			}
+				options.ShowDialog(this);
 		}
 
 		private void ShowSettings()

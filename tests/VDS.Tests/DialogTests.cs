@@ -220,6 +220,12 @@ namespace VDS.Tests
 				Click(Find<Control>(form, "btnRegister"));
 				Assert.True(Find<Label>(form, "lblInvalidNumber").Visible);
 				Assert.False(AppActions.IsRegistered());
+				// A middle click on "Use Activation Code" resets to unregistered Free; Exit closes.
+				typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Control>(form, "lnkActivationCode"), new object[] { new MouseEventArgs(MouseButtons.Middle, 1, 0, 0, 0) });
+				Assert.Equal(RegVerType.Free, AppActions.GetRegVerType());
+				Assert.True(Find<Control>(form, "btnRegister").Visible);
+				Click(Find<Control>(form, "btnExit"));
+				Assert.False(form.Visible);
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace DALTEDOR.Extension.AutoDownloads.UI
 		public Jobs()
 		{
 			Text = "Auto Downloads";
-			Size = new Size(560, 300);
+			Size = new Size(420, 300);
 
 			chkAutoStart.Text = "Start downloads automatically";
 			chkAutoStart.SetBounds(3, 3, 260, 22);
@@ -38,13 +38,14 @@ namespace DALTEDOR.Extension.AutoDownloads.UI
 			numMaxRateOnTime.Value = (decimal)(Settings.Default.MaxRateOnTime / 1024);
 
 			matrix = new DayHourMatrix(Settings.Default.TimesToWork);
-			gridTimes.SetBounds(3, 105, 550, 190);
+			gridTimes.SetBounds(3, 105, 410, 190);
 			gridTimes.AllowUserToAddRows = false;
 			gridTimes.ReadOnly = true;
-			gridTimes.RowHeadersWidth = 60;
+			gridTimes.RowHeadersWidth = 44;
 			gridTimes.ColumnHeadersHeight = 20;
+			gridTimes.ColumnHeadersDefaultCellStyle.Font = new Font(Font.FontFamily, 6);
 			for (int hour = 0; hour < 24; hour++)
-				gridTimes.Columns[gridTimes.Columns.Add(hour.ToString(), hour.ToString())].Width = 20;
+				gridTimes.Columns[gridTimes.Columns.Add(hour.ToString(), hour.ToString())].Width = 15;
 			for (int day = 0; day < 7; day++)
 			{
 				gridTimes.Rows.Add();
