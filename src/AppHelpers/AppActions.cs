@@ -205,9 +205,13 @@ namespace AppHelpers
 			return dir.Length > 0 ? dir : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VDSConvert");
 		}
 
+		/// <summary>
+		/// The download folder of the engine's settings, or else the Options download folder.
+		/// </summary>
 		public static string GetDefaultSavePath()
 		{
-			return GetDownloadDir();
+			string dir = DALTEDOR.Core.UI.Properties.Settings.Default.DownloadFolder;
+			return dir.Length > 0 ? dir : GetDownloadDir();
 		}
 
 		public static string GetDefaultVideoFolder()
