@@ -80,8 +80,7 @@ namespace AppHelpers
 
 		public static bool CheckPath(string path)
 		{
-			string badChar;
-			return !App.PathSafety.PathValidator.HasInvalidChar(App.PathSafety.PathKind.CheckFilderName, path, out badChar);
+			return !ContainsInvalidFileNameChars(path);
 		}
 
 		public static bool ContainsInvalidFileNameChars(string name)
