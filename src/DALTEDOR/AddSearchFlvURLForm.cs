@@ -12,6 +12,11 @@ namespace DALTEDOR
             get { return supportWeb; }
         }
 
+        public string GetWrongInfo
+        {
+            get { return labWrongInfo.Text; }
+        }
+
         public string GetURL
         {
             get { return resultURL; }

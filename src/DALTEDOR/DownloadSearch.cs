@@ -81,9 +81,15 @@ namespace DALTEDOR
 		/// <summary>
 		/// Downloads the accepted form's URL into its folder, under the typed name or else the
 		/// URL's file name. While the auto downloads are active they start it, else it starts now.
+		/// An address the form found invalid adds nothing: the user gets the form's wrong-URL text.
 		/// </summary>
 		internal Downloader AddDownload(AddSearchFlvURLForm form)
 		{
+			if (!form.GetSupportWeb)
+			{
+				MessageBox.Show(this, form.GetWrongInfo);
+				return null;
+			}
 			Uri uri = new Uri(form.GetURL);
 			string fileName = form.GetFileName;
 			if (fileName.Length == 0)

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DALTEDOR.Core.Extensions;
 using DALTEDOR.Core.UI;
-using DALTEDOR.Extension.AntiVirus;
 using DALTEDOR.Extension.Notifications.UI;
 
 namespace DALTEDOR
 {
     /// <summary>
-    /// Settings dialog: one tab per settings view of the core, the anti-virus and every extension,
+    /// Settings dialog: one tab per settings view of the core and of every extension,
     /// plus the balloon options. OK persists each extension's views and the balloon settings.
     /// </summary>
     public class SettingsForm : Form
@@ -29,7 +28,6 @@ namespace DALTEDOR
             MinimizeBox = false;
 
             AddExtension(new CoreUIExtention());
-            AddExtension(new AntiVirusUIExtension());
             foreach (IExtension extension in extensions)
             {
                 AddExtension(extension.UIExtension);

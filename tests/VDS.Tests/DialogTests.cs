@@ -45,7 +45,7 @@ namespace VDS.Tests
 		/// Runs open while a timer hands each modal window that opens over it (message box,
 		/// folder picker, dialog) once to answer, which must close it.
 		/// </summary>
-		private static void Modal(Action open, Action<Form> answer)
+		internal static void Modal(Action open, Action<Form> answer)
 		{
 			List<Form> seen = new List<Form>();
 			Timer timer = new Timer();
@@ -61,6 +61,13 @@ namespace VDS.Tests
 			timer.Start();
 			try { open(); }
 			finally { timer.Dispose(); }
+		}
+
+		/// <summary>The text a modal window shows; Mono's message box keeps it in msgbox_text.</summary>
+		internal static string Shown(Form modal)
+		{
+			FieldInfo text = modal.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+			return modal.GetType().Name + ":" + (text != null ? text.GetValue(modal) : modal.Text);
 		}
 
 		private static string BackupIni()
@@ -158,9 +165,7 @@ namespace VDS.Tests
 					List<string> opened = new List<string>();
 					Modal(() => Click(Find<Control>(form, "ok")), modal =>
 					{
-						// Mono's message box draws its text; it keeps it in msgbox_text.
-						FieldInfo text = modal.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						opened.Add(modal.GetType().Name + ":" + (text != null ? text.GetValue(modal) : modal.Text));
+						opened.Add(Shown(modal));
 						modal.Close();
 					});
 					Assert.NotEqual(DialogResult.OK, form.DialogResult);

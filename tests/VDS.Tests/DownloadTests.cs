@@ -12,6 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DALTEDOR;
 using DALTEDOR.Core;
+using DALTEDOR.Extension.AntiVirus;
 using DALTEDOR.Extension.AutoDownloads;
 using DALTEDOR.Extension.Protocols;
 using DALTEDOR.Extension.SpeedLimit;
@@ -19,6 +20,7 @@ using Xunit;
 using CoreSettings = DALTEDOR.Core.UI.Properties.Settings;
 using ProxySettings = DALTEDOR.Extension.Protocols.Settings;
 using BalloonSettings = DALTEDOR.Extension.Notifications.Settings;
+using AntiVirusSettings = DALTEDOR.Extension.AntiVirus.Settings;
 
 namespace VDS.Tests
 {
@@ -145,32 +147,50 @@ namespace VDS.Tests
 		public void PageAddsTheDialogsUrlAsADownload()
 		{
 			using (DownloadSearch page = new DownloadSearch())
-			using (AddSearchFlvURLForm form = new AddSearchFlvURLForm())
 			{
-				form.Show();
-				Find(form, "txtURL").Text = server.Url.Substring(7) + "clip.flv";
-				Click(Find(form, "picOK"));
-				Assert.True(Find(form, "labWrongInfo").Visible);
-				Assert.Equal(DialogResult.None, form.DialogResult);
+				// A malformed address passes the form's prefix check, but the page adds nothing
+				// and shows the form's wrong-URL text.
+				using (AddSearchFlvURLForm bad = new AddSearchFlvURLForm())
+				{
+					bad.Show();
+					Find(bad, "txtURL").Text = "http://bad host/x.bin";
+					Click(Find(bad, "picOK"));
+					Assert.Equal(DialogResult.OK, bad.DialogResult);
+					int count = DownloadManager.Instance.Downloads.Count;
+					List<string> shown = new List<string>();
+					DialogTests.Modal(() => Assert.Null(page.AddDownload(bad)), modal => { shown.Add(DialogTests.Shown(modal)); modal.Close(); });
+					Assert.Single(shown);
+					Assert.EndsWith(bad.GetWrongInfo, shown[0]);
+					Assert.Equal(count, DownloadManager.Instance.Downloads.Count);
+				}
 
-				Find(form, "txtURL").Text = server.Url + "video/clip%20one.flv";
-				Find(form, "txtSaveFilder").Text = server.Dir;
-				Click(Find(form, "picOK"));
-				Assert.Equal(DialogResult.OK, form.DialogResult);
-				Downloader byUrl = page.AddDownload(form);
+				using (AddSearchFlvURLForm form = new AddSearchFlvURLForm())
+				{
+					form.Show();
+					Find(form, "txtURL").Text = server.Url.Substring(7) + "clip.flv";
+					Click(Find(form, "picOK"));
+					Assert.True(Find(form, "labWrongInfo").Visible);
+					Assert.Equal(DialogResult.None, form.DialogResult);
 
-				Find(form, "txtSaveFileName").Text = "typed.flv";
-				Click(Find(form, "picOK"));
-				Downloader typed = page.AddDownload(form);
+					Find(form, "txtURL").Text = server.Url + "video/clip%20one.flv";
+					Find(form, "txtSaveFilder").Text = server.Dir;
+					Click(Find(form, "picOK"));
+					Assert.Equal(DialogResult.OK, form.DialogResult);
+					Downloader byUrl = page.AddDownload(form);
 
-				WaitFor(() => byUrl.State == DownloaderState.Ended && typed.State == DownloaderState.Ended);
-				Assert.Equal(server.Data, File.ReadAllBytes(LocalFile("clip one.flv")));
-				Assert.Equal(server.Data, File.ReadAllBytes(LocalFile("typed.flv")));
+					Find(form, "txtSaveFileName").Text = "typed.flv";
+					Click(Find(form, "picOK"));
+					Downloader typed = page.AddDownload(form);
 
-				page.RefreshList();
-				ListView list = page.Controls.OfType<ListView>().Single();
-				ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Tag == typed);
-				Assert.Equal(new[] { "typed.flv", "293.0 KB", "100%", "Ended" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+					WaitFor(() => byUrl.State == DownloaderState.Ended && typed.State == DownloaderState.Ended);
+					Assert.Equal(server.Data, File.ReadAllBytes(LocalFile("clip one.flv")));
+					Assert.Equal(server.Data, File.ReadAllBytes(LocalFile("typed.flv")));
+
+					page.RefreshList();
+					ListView list = page.Controls.OfType<ListView>().Single();
+					ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Tag == typed);
+					Assert.Equal(new[] { "typed.flv", "293.0 KB", "100%", "Ended" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+				}
 			}
 
 			using (AddSearchFlvURLForm form = new AddSearchFlvURLForm())
@@ -288,6 +308,11 @@ namespace VDS.Tests
 
 			Assert.InRange(server.Data.Length / limited.TotalSeconds / limit, 0.5, 1.25);
 			Assert.True(limited.TotalSeconds > 3 * free.TotalSeconds);
+
+			// Closing the limited stream closes the response it wraps, so no connection stays open.
+			MemoryStream wrapped = new MemoryStream();
+			new LimitedRateStreamProxy(wrapped, server.SpeedLimit).Close();
+			Assert.False(wrapped.CanRead);
 		}
 
 		private class Parameters : IAutoDownloadsParameters
@@ -384,5 +409,36 @@ namespace VDS.Tests
 			}
 			BalloonSettings.Default.ShowBallon = true;
 		}
-	}
+	
+
+		[Fact]
+		public void AntiVirusRunsOnEndedFilesOfTheListedTypesOnly()
+		{
+			Directory.CreateDirectory(server.Dir);
+			string marker = LocalFile("scanned.txt");
+			string program = LocalFile("av.sh");
+			File.WriteAllText(program, "#!/bin/sh\necho \"$@\" >> '" + marker + "'\n");
+			Process.Start("chmod", "+x " + program).WaitForExit();
+			AntiVirusSettings settings = AntiVirusSettings.Default;
+			settings.CheckFileWithAV = true;
+			settings.AVFileName = program;
+			settings.AVParameter = "--scan";
+			settings.FileTypes = "zip;exe";
+			// As MainFrm registers it.
+			new AntiVirusExtension();
+			try
+			{
+				Downloader skipped = DownloadManager.Instance.Add(ResourceLocation.FromURL(server.Url + "skip.bin"), LocalFile("skip.bin"), true);
+				WaitFor(() => skipped.State == DownloaderState.Ended);
+				DownloadManager.Instance.Add(ResourceLocation.FromURL(server.Url + "setup.exe"), LocalFile("setup.exe"), true);
+				WaitFor(() => File.Exists(marker));
+				Thread.Sleep(200);
+				Assert.Equal("--scan " + LocalFile("setup.exe"), File.ReadAllLines(marker).Distinct().Single());
+			}
+			finally
+			{
+				settings.AVFileName = "";
+			}
+		}
+}
 }

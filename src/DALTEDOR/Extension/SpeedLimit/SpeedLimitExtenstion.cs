@@ -132,6 +132,12 @@ namespace DALTEDOR.Extension.SpeedLimit
 			m_proxy.Write(buffer, offset, count) ;
 		}
 
+		public override void Close()
+		{
+			m_proxy.Close() ;
+			base.Close() ;
+		}
+
 		#endregion
 		public LimitedRateStreamProxy(Stream proxy, SpeedLimitExtension speedLimit)
 		{

@@ -21,7 +21,7 @@ namespace DALTEDOR.Extension.AntiVirus.UI
             chkCheckFileWithAV.Location = new System.Drawing.Point(0, 3);
             Controls.Add(chkCheckFileWithAV);
             AddRow(0, "Anti-virus program:", txtAVFileName);
-            AddRow(1, "File types:", txtFileTypes);
+            AddRow(1, "File types (e.g. exe;zip):", txtFileTypes);
             AddRow(2, "Parameters:", txtAVParameter);
 
             CheckFileWithAV = Settings.Default.CheckFileWithAV;
