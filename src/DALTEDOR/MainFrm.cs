@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AppHelpers;
 using DALTEDOR.Core;
 using DALTEDOR.Core.Extensions;
+using DALTEDOR.Extension.AntiVirus;
 using DALTEDOR.Extension.AutoDownloads;
 using DALTEDOR.Extension.Protocols;
 using DALTEDOR.Extension.SpeedLimit;
@@ -26,7 +27,9 @@ namespace DALTEDOR
 			Size = new Size(900, 600);
 			StartPosition = FormStartPosition.CenterScreen;
 
-			new Registration.LicenseManager().TryActivate();
+			// A licence file that cannot be read leaves VDS unregistered; the error goes to the log.
+			try { new Registration.LicenseManager().TryActivate(); }
+			catch (Exception ex) { Logging.ErrorLogger.Log("Licence", ex.Message); }
 
 			// The speed limit is registered before the auto downloads, which look it up.
 			List<IExtension> extensions = AppManager.Instance.Application.Extensions;
@@ -34,6 +37,7 @@ namespace DALTEDOR
 			extensions.Add(new SpeedLimitExtension());
 			extensions.Add(new AutoDownloadsExtension());
 			extensions.Add(new WindowsIntegrationExtension());
+			extensions.Add(new AntiVirusExtension());
 
 			DownloadSearch = new DownloadSearch();
 			ConvertVideo = new ConvertVideo();

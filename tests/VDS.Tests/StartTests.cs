@@ -15,18 +15,25 @@ namespace VDS.Tests
 		[Fact]
 		public void MainWindowHoldsThePagesAndStartsUnregistered()
 		{
-			using (MainFrm main = new MainFrm())
+			// A licence file that names no known edition: VDS still starts, unregistered.
+			new Registration.LicenseManager().ExportLicense(";x;y;z;w;v");
+			try
 			{
-				Assert.Equal(GlobalVariable.strAppName, main.Text);
-				TabControl pages = main.Controls.OfType<TabControl>().Single();
-				Assert.Equal(new[] { "Downloads", "Convert", "Player" }, pages.TabPages.Cast<TabPage>().Select(p => p.Text));
-				Assert.Same(main.DownloadSearch, pages.TabPages[0].Controls[0]);
-				Assert.Same(main.ConvertVideo, pages.TabPages[1].Controls[0]);
-				Assert.Same(main.VideoPlayer, pages.TabPages[2].Controls[0]);
-				Assert.Equal(new[] { "Options", "Settings", "About" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+				using (MainFrm main = new MainFrm())
+				{
+					Assert.Equal(GlobalVariable.strAppName, main.Text);
+					TabControl pages = main.Controls.OfType<TabControl>().Single();
+					Assert.Equal(new[] { "Downloads", "Convert", "Player" }, pages.TabPages.Cast<TabPage>().Select(p => p.Text));
+					Assert.Same(main.DownloadSearch, pages.TabPages[0].Controls[0]);
+					Assert.Same(main.ConvertVideo, pages.TabPages[1].Controls[0]);
+					Assert.Same(main.VideoPlayer, pages.TabPages[2].Controls[0]);
+					Assert.Equal(new[] { "Options", "Settings", "About" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+				}
 			}
+			finally { File.Delete(AppActions.GetDataPath() + "reg.txt"); }
 			Assert.False(AppActions.IsRegistered());
 			Assert.Null(AppActions.GetRegCode());
+			Assert.Contains("[Licence]", File.ReadAllText(Logging.ErrorLogger.LogFile));
 		}
 
 		[Fact]
