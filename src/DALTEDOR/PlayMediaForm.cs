@@ -216,7 +216,7 @@ namespace DALTEDOR
 				this.VideoTimer.Start();
 				this.mPlayMediaState = PlayMediaState.Playing;
 				// If the slider did not move during the pause, resume in place; otherwise seek to
-				// the new position.
+				// the new position and resume there.
 				if (this.elapsedtime == this.mTimeSlider.Value)
 				{
 					this.Resume();
@@ -225,6 +225,7 @@ namespace DALTEDOR
 				{
 					this.elapsedtime = this.mTimeSlider.Value;
 					this.mediaPlayer1.DrapPosition(this.elapsedtime);
+					this.Resume();
 				}
 			}
 			else if (this.mPlayMediaState == PlayMediaState.Playing)

@@ -50,8 +50,8 @@ namespace Media
         {
             long totalTime = outputWindow.getTotalTime();
             // Total time is in milliseconds. Example: 125400 gives 125. Anything under 1000,
-            // including 0, waits 100 ms and reads again.
-            durationSeconds = totalTime / 1000;
+            // including 0, reports 1.
+            if (totalTime < 1000) durationSeconds = 1; else durationSeconds = totalTime / 1000;
             if (durationSeconds < 1)
             {
                 Thread.Sleep(100);

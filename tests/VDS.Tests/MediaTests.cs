@@ -88,6 +88,18 @@ namespace VDS.Tests
 				Assert.Equal(PlayMediaState.Playing, status.GetState());
 				Assert.True(output.Playing);
 
+				// Paused, the thumb dragged back to the start: play goes on from there.
+				Raise(status, "OnClick", EventArgs.Empty);
+				Raise(slider, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+				Raise(slider, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 5, 0));
+				Raise(slider, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 5, 0));
+				Assert.Equal(0, slider.Value);
+				Raise(status, "OnClick", EventArgs.Empty);
+				Assert.Equal(PlayMediaState.Playing, status.GetState());
+				Assert.True(output.Playing);
+				Assert.InRange(output.CurrentTime, 0, 999);
+				Assert.True(Pump(() => slider.Value >= 1 && output.CurrentTime >= 1000, 3000));
+
 				// Dragging the thumb to the bar's end seeks the renderer there: playback ends.
 				Raise(slider, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
 				Raise(slider, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, slider.Width * 2 / 3, 5, 0));
@@ -105,6 +117,10 @@ namespace VDS.Tests
 		{
 			Assert.Equal(3, Media.MediaLength.GetVideoDuration(clip.File));
 			Assert.Equal(0, Media.MediaLength.GetVideoDuration(Path.Combine(clip.Dir, "none.mp4")));
+			// A file without a duration reports 1 and returns.
+			string text = Path.Combine(clip.Dir, "notes.txt");
+			File.WriteAllText(text, "not a video");
+			Assert.Equal(1, Media.MediaLength.GetVideoDuration(text));
 		}
 
 		[Fact]
