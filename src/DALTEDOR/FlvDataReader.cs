@@ -46,10 +46,10 @@ namespace DALTEDOR
                         // Each read skips the given number of bytes from the current position,
                         // then takes 8 bytes, so these calls must stay in this order.
                         level = analysisMetaInfo(fileStream, 16, 8);
-                        videoDataRate = analysisMetaInfo(fileStream, 8, 8);
-                        audioDataRate = analysisMetaInfo(fileStream, 9, 8);
-                        width = analysisMetaInfo(fileStream, 16, 8);
-                        height = analysisMetaInfo(fileStream, 16, 8);
+                        width = analysisMetaInfo(fileStream, 8, 8);
+                        height = analysisMetaInfo(fileStream, 9, 8);
+                        videoDataRate = analysisMetaInfo(fileStream, 16, 8);
+                        audioDataRate = analysisMetaInfo(fileStream, 16, 8);
                         filesize = analysisMetaInfo(fileStream, 12, 8);
                         fileStream.Seek(17, SeekOrigin.Current);
                         byte[] fileByte = new byte[24];

@@ -26,7 +26,7 @@ namespace ZipWriting
         public const int BZip2Method           = (int) CompressionMethod.BZip2;
 
         private ZipEntry currentEntry;
-        private long bzipStartPosition;
+        private Streams.ForwardingStream bzipOutput;
         private Stream bzipStream;
         private CompressionMethod currentMethod;
         private int entrySize;
@@ -208,8 +208,12 @@ namespace ZipWriting
                 WriteInt((int) entry.DosTime);
 
                 // Marks where CRC, compressed size and size go, so CloseEntry can seek back here
-                // and overwrite the three zero placeholders written below.
-                headerPatchPosition = baseOutputStream_.Position;
+                // and overwrite the three zero placeholders written below. Only a stream that can
+                // seek is asked for its position.
+                if (patchEntryHeader)
+                {
+                    headerPatchPosition = baseOutputStream_.Position;
+                }
                 WriteInt(0);
                 WriteInt(0);
                 WriteInt(0);
@@ -254,10 +258,10 @@ namespace ZipWriting
             }
             else if (method == CompressionMethod.BZip2)
             {
-                // Taken after the local header, before the BZip2 stream writes its first byte, so
-                // CloseEntry can measure the BZip2 output as the growth of the base stream.
-                bzipStartPosition = baseOutputStream_.Position;
-                bzipStream = new BZip2OutputStream(new Streams.ForwardingStream(baseOutputStream_));
+                // CloseEntry measures the BZip2 output by the bytes that pass on to the base
+                // stream, which need not know its position.
+                bzipOutput = new Streams.ForwardingStream(baseOutputStream_);
+                bzipStream = new BZip2OutputStream(bzipOutput);
             }
             entrySize = 0;
         }
@@ -283,9 +287,9 @@ namespace ZipWriting
                 bzipStream.Close();
                 bzipStream = null;
 
-                // The BZip2 stream is closed first so its last block is out before the position is
+                // The BZip2 stream is closed first so its last block is out before the count is
                 // read.
-                compressedSize = (int) (baseOutputStream_.Position - bzipStartPosition);
+                compressedSize = (int) bzipOutput.Written;
             }
             else
             {

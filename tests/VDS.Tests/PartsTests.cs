@@ -144,6 +144,7 @@ namespace VDS.Tests
 		private class OneWayStream : MemoryStream
 		{
 			public override bool CanSeek { get { return false; } }
+			public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
 		}
 
 		[Fact]
@@ -152,11 +153,13 @@ namespace VDS.Tests
 			OneWayStream stream = new OneWayStream();
 			ZipEntryWriter zip = new ZipEntryWriter(stream);
 			AddEntry(zip, "a.txt", CompressionMethod.Deflated, Text);
+			AddEntry(zip, "b.txt", CompressionMethod.BZip2, Text);
 			zip.Finish();
 			string path = Temp("oneway.zip");
 			File.WriteAllBytes(path, stream.ToArray());
 			Assert.Contains("No errors detected", Run("unzip", "-t " + path));
 			Assert.Equal(Encoding.ASCII.GetString(Text), Run("unzip", "-p " + path + " a.txt"));
+			Assert.Equal(Encoding.ASCII.GetString(Text), Run("unzip", "-p " + path + " b.txt"));
 		}
 
 		[Fact]
@@ -235,10 +238,12 @@ namespace VDS.Tests
 			File.WriteAllBytes(path, Flv());
 			FlvMetaInfo info = FlvDataReader.GetFlvMetaInfo(path);
 			Assert.True(info.Exist);
-			// The reader takes the values in file order: duration, width, height, video rate,
-			// audio rate, frame rate.
-			Assert.Equal(new double[] { 12.5, 320, 240, 400, 64, 25 },
-				new[] { info.Duration, info.VideoDataRate, info.AudioDataRate, info.Width, info.Height, info.FileSize });
+			Assert.Equal(12.5, info.Duration);
+			Assert.Equal(320, info.Width);
+			Assert.Equal(240, info.Height);
+			Assert.Equal(400, info.VideoDataRate);
+			Assert.Equal(64, info.AudioDataRate);
+			Assert.Equal(25, info.FileSize);
 			Assert.Equal(new DateTime(2008, 2, 12, 11, 30, 0), info.Date);
 		}
 

@@ -20,6 +20,11 @@ namespace ZipWriting.Streams
 		public override bool CanWrite { get { return baseStream.CanWrite; } }
 		public override long Length { get { return baseStream.Length; } }
 
+		/// <summary>
+		/// The bytes written through this stream.
+		/// </summary>
+		public long Written { get; private set; }
+
 		public override long Position
 		{
 			get { return baseStream.Position; }
@@ -49,6 +54,7 @@ namespace ZipWriting.Streams
 		public override void Write(byte[] buffer, int offset, int count)
 		{
 			baseStream.Write(buffer, offset, count);
+			Written += count;
 		}
 
 		protected override void Dispose(bool disposing)
