@@ -371,6 +371,7 @@ namespace VDS.Tests
 		[Fact]
 		public void PopupRisesWhenADownloadEndsAndHidesAfterTheTimeout()
 		{
+			int timeout = BalloonSettings.Default.BallonTimeout;
 			BalloonSettings.Default.ShowBallon = true;
 			BalloonSettings.Default.BallonTimeout = 300;
 			using (DownloadSearch page = new DownloadSearch())
@@ -408,6 +409,7 @@ namespace VDS.Tests
 				Assert.Null(page.Popup);
 			}
 			BalloonSettings.Default.ShowBallon = true;
+			BalloonSettings.Default.BallonTimeout = timeout;
 		}
 	
 
