@@ -81,10 +81,13 @@ namespace FileChunking
                 return;
             }
 
-            // Cancel takes effect after the current chunk is written; the partial file stays and
-            // finished stays false.
+            // Cancel takes effect after the current chunk is written; the source is closed, the
+            // partial file stays and finished stays false.
             if (!continueCopy)
+            {
+                sourceStream.Close();
                 return;
+            }
 
             lock (sourceStream)
             {

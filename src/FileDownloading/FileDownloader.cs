@@ -39,9 +39,8 @@ namespace FileDownloading
                 response = httpRequest.GetResponse();
                 responseStream = response.GetResponseStream();
                 read = responseStream.Read(buffer, 0, 1024);
-                // BytesDownloaded is never reset here, so it keeps accumulating across calls on
-                // the same instance.
-                this.BytesDownloaded += read;
+                // Each call counts its own bytes from zero.
+                this.BytesDownloaded = read;
                 while ((read > 0) && ((this.Cancelled == false)))
                 {
                     fileStream.Write(buffer, 0, read);
@@ -57,13 +56,14 @@ namespace FileDownloading
             }
             catch (Exception ex)
             {
-                // After Completed(false), the size check below still runs. Completed(true) can
-                // follow if more than 512 bytes had already been counted.
+                // A failed download reports only Completed(false) and returns false, however many
+                // bytes had been counted.
                 if (this.Completed != null)
                 {
                     this.Completed(false);
                 }
                 MessageBox.Show(ex.ToString());
+                return false;
             }
             finally
             {

@@ -92,8 +92,9 @@ namespace HoverEffects
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			// The timer stops before the colour is restored, so no pending tick recolours the
-			// label. The counter is not reset, so re-entering continues the sequence.
+			// label. The counter is reset, so re-entering starts the fade from its first shade.
 			fadeTimer.Stop();
+			i = 0;
 			this.Text = "";
 			this.BackColor = _backcolor;
 			this.Update();

@@ -31,8 +31,9 @@ namespace KeyValueStore
         public void Remove(string key)
         {
             // List.Remove drops the first match, the same index IndexOf found, so both lists stay
-            // aligned.
+            // aligned. A missing key removes nothing.
             int index = this.keys.IndexOf(key);
+            if (index < 0) return;
             this.keys.Remove(key);
             this.values.RemoveAt(index);
         }

@@ -27,7 +27,10 @@ using ZipWriting;
 
 namespace VDS.Tests
 {
-	/// <summary>Serves fixed bytes on 127.0.0.1: /file, /redirect (302 to /file), anything else 404.</summary>
+	/// <summary>
+	/// Serves fixed bytes on 127.0.0.1: /file, /tiny (its first 100 bytes), /redirect (302 to /file),
+	/// anything else 404.
+	/// </summary>
 	public sealed class LoopServer : IDisposable
 	{
 		private readonly HttpListener listener = new HttpListener();
@@ -56,11 +59,13 @@ namespace VDS.Tests
 				{
 					c.Response.Redirect(Root + "file");
 				}
-				else if (path == "/file")
+				else if (path == "/file" || path == "/tiny")
 				{
-					c.Response.ContentLength64 = Body.Length;
-					c.Response.OutputStream.Write(Body, 0, Body.Length);
+					int length = path == "/tiny" ? 100 : Body.Length;
+					c.Response.ContentLength64 = length;
+					c.Response.OutputStream.Write(Body, 0, length);
 				}
+
 				else
 				{
 					c.Response.StatusCode = 404;
@@ -273,6 +278,24 @@ namespace VDS.Tests
 			Assert.True(full.Download(1 << 20, server.Root + "file", path));
 			Assert.Equal(server.Body, File.ReadAllBytes(path));
 			Assert.Equal(new[] { true }, completed);
+			// A second call counts only its own bytes, and a transfer cut off reports failure alone.
+			Assert.False(full.Download(1 << 20, server.Root + "tiny", path));
+			completed.Clear();
+			TcpListener broken = new TcpListener(IPAddress.Loopback, 0);
+			broken.Start();
+			ThreadPool.QueueUserWorkItem(delegate
+			{
+				using (Socket client = broken.AcceptSocket())
+				{
+					client.Receive(new byte[4096]);
+					client.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n7d0\r\n"));
+					client.Send(server.Body, 2000, SocketFlags.None);
+					client.Send(Encoding.ASCII.GetBytes("\r\nzz\r\n"));
+				}
+			});
+			DialogTests.Modal(() => Assert.False(full.Download(1 << 20, "http://127.0.0.1:" + ((IPEndPoint)broken.LocalEndpoint).Port + "/", path)), modal => modal.Close());
+			broken.Stop();
+			Assert.Equal(new[] { false }, completed);
 			// The chunk that passes maxSize is counted but not written.
 			FileDownloader capped = new FileDownloader();
 			Assert.True(capped.Download(2048, server.Root + "file", path));
