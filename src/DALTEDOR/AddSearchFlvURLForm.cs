@@ -123,6 +123,7 @@ namespace DALTEDOR
             {
                 txtSaveFilder.Text = fb.SelectedPath;
             }
+            fb.Dispose();
         }
 
         private void txtSaveFileName_TextChanged(object sender, EventArgs e)

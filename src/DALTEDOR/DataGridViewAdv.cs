@@ -74,6 +74,7 @@ namespace DALTEDOR
 
 				e.Graphics.FillRectangle(aBr, e.RowBounds.Location.X,
 											e.RowBounds.Location.Y, this.RowHeadersWidth, e.RowBounds.Height);
+				aBr.Dispose();
 				// Row numbers are 1-based and drawn 3 and 4 pixels inside the header corner.
 				e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font ?? this.Font,
 							 brush, e.RowBounds.Location.X + 3,

@@ -118,9 +118,11 @@ namespace DALTEDOR
                 switch (dir)
                 {
                     case ResizeZone.MIDDLE:
-                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin && m.Bottom + (e.Y - oldPoint.Y) <= size_pos.HeightMax)
+                        // A move keeps the size, so only the edges are held inside the limits the
+                        // edge drags use.
+                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Bottom + (e.Y - oldPoint.Y) <= size_pos.HeightMax + size_pos.TopMin)
                             m.Top = m.Top + (e.Y - oldPoint.Y);
-                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Width - (e.X - oldPoint.X) >= size_pos.WidthMin && m.Right + (e.X - oldPoint.X) <= size_pos.WidthMax)
+                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Right + (e.X - oldPoint.X) <= size_pos.WidthMax + size_pos.LeftMin)
                             m.Left = m.Left + e.X - oldPoint.X;
                         break;
                     case ResizeZone.BOTTOM:
@@ -313,6 +315,8 @@ namespace DALTEDOR
 
             g.DrawRectangle(pen, Width - DELTA - 2, (Height / 2) - 3, DELTA + 1, DELTA + 1);
             g.FillRectangle(br, Width - DELTA - 2 + 1, (Height / 2) - 3 + 1, DELTA, DELTA);
+            pen.Dispose();
+            br.Dispose();
             base.OnPaint(e);
 
         }
@@ -357,6 +361,8 @@ namespace DALTEDOR
                     g.DrawLine(pen_white_l, 3, j * 5, 3, j * 5 + (5));
                 }
             }
+            pen_black_l.Dispose();
+            pen_white_l.Dispose();
         }
     }
 

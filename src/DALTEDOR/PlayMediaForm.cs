@@ -43,7 +43,7 @@ namespace DALTEDOR
 				mFileName = strFileName;
 				FFpegChangeFormat = new MediaInfoReader();
 				// Must run before FitToMedia, which reads width and height from the file loaded
-				// here. Any exception is swallowed and the remaining steps are skipped.
+				// here. Any exception is logged and the remaining steps are skipped.
 				this.LoadMediaInfo();
 				//放大窗体来适应要播放的媒体大小
 				this.FitToMedia(mFileName);
@@ -54,8 +54,9 @@ namespace DALTEDOR
 				this.InitPlayButtonImages();
 				this.picPlay.Enabled = false;
 			}
-			catch
+			catch (Exception ex)
 			{
+				Logging.ErrorLogger.Log(mTitle, ex.ToString());
 			}
 
 		}
@@ -103,15 +104,19 @@ namespace DALTEDOR
 				// Elapsed time restarts at zero on every Play, whatever the slider shows.
 				elapsedtime = 0;
 				mediaPlayer1.Duration = lengthtimes;
-				mediaPlayer1.Play(mFileName, mediaPlayer1.IsVideo);
+				if (!mediaPlayer1.Play(mFileName, mediaPlayer1.IsVideo))
+					throw new System.IO.IOException(mFileName);
 				mTimeSlider.Enabled = true;
 				mTimeSlider.Cursor = Cursors.Hand;
 				mPlayMediaState = PlayMediaState.Playing;
 				picStatus.SetState(mPlayMediaState);
 				picPlay.Enabled = true;
 			}
-			catch
+			catch (Exception ex)
 			{
+				// Nothing plays: the timer, slider and state go back to Stop.
+				Logging.ErrorLogger.Log(mTitle, ex.ToString());
+				Stop();
 			}
 		}
 		public void Resume()

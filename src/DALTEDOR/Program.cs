@@ -179,7 +179,8 @@ namespace DALTEDOR
 			this.MouseEnter += new EventHandler(OnMouseEnter);
 			this.MouseLeave += new EventHandler(OnMouseLeave);
 			
-			// Show popup			
+			// Show popup below the work area, so nothing appears until Show places it
+			this.Top = Screen.GetWorkingArea(this).Bottom;
 			base.Show();
 		}
 		
@@ -196,6 +197,8 @@ namespace DALTEDOR
 			{
 				if(components != null)
 					components.Dispose();
+				// Stops the animation, so no tick reaches the disposed popup
+				timer.Dispose();
 			}
 			
 			base.Dispose(disposing);

@@ -371,12 +371,14 @@ namespace DALTEDOR
 
 
                 // When playback ends, the index moves to the next row. On the last row the method
-                // returns without wrapping and leaves the index one past the end.
+                // returns without wrapping and the index stays on that row.
                 _CurrentItemIndex++;
 
                 if (_CurrentItemIndex > this.dataViewVideoList.Count - 1)
 
                 {
+
+                    _CurrentItemIndex--;
 
                     return;
 
@@ -463,9 +465,21 @@ namespace DALTEDOR
         {
 
             // This walks the folder tree depth-first and collects every file, video or not.
-            // AddFiles filters them later. Exceptions from Directory.GetFiles or GetDirectories
-            // pass up to the caller.
-            string[] names = Directory.GetFiles(path);
+            // AddFiles filters them later. A folder that may not be read is skipped.
+            string[] names;
+
+            try
+            {
+
+                names = Directory.GetFiles(path);
+
+            }
+            catch (UnauthorizedAccessException)
+            {
+
+                return;
+
+            }
 
 
 
@@ -709,7 +723,7 @@ namespace DALTEDOR
                         if (utLenth < 1)
                         {
 
-                            drv[_CurrentItemIndex] = ProcessPatcher.DecryptString(53106);
+                            drv[ProcessPatcher.DecryptString(53174)] = ProcessPatcher.DecryptString(53106);
 
                             return;
 
@@ -816,7 +830,12 @@ namespace DALTEDOR
 
             }
 
-            catch { }
+            catch (Exception ex)
+            {
+
+                Logging.ErrorLogger.Log(GlobalVariable.strAppName, ex.ToString());
+
+            }
 
         }
 
@@ -1239,20 +1258,9 @@ namespace DALTEDOR
                         {
 
                             // The list had _OldRowCount rows and new rows are appended after them.
-                            // With 3 rows and 2 added files, playback starts at index 3 unless the
-                            // last name checked was already listed.
-                            if (outFirstExistItemIndex > -1)
-                            {
-
-                                _NewRowIndex = outFirstExistItemIndex;
-
-                            }
-                            else
-                            {
-
-                                _NewRowIndex = _OldRowCount;
-
-                            }
+                            // With 3 rows and 2 added files, playback starts at index 3, the first
+                            // added row, even when some names were already listed.
+                            _NewRowIndex = _OldRowCount;
 
 
 
@@ -1292,8 +1300,8 @@ namespace DALTEDOR
 
         {
 
-            // Previous wraps from the first row to the last.
-            if (_CurrentItemIndex == 0)
+            // Previous wraps from the first row, or from no row chosen yet, to the last.
+            if (_CurrentItemIndex <= 0)
 
             {
 
@@ -1470,7 +1478,8 @@ namespace DALTEDOR
 
             foreach (DataGridViewRow row in this.dataGridViewVideoList.SelectedRows)
             {
-                strCurrentFile = this.dataViewVideoList[_CurrentItemIndex].Row[ProcessPatcher.DecryptString(55020)].ToString();
+                // Before anything has been played there is no current file to compare.
+                strCurrentFile = _CurrentItemIndex < 0 ? "" : this.dataViewVideoList[_CurrentItemIndex].Row[ProcessPatcher.DecryptString(55020)].ToString();
 
                 strSelectedFile = this.dataViewVideoList[row.Index].Row[ProcessPatcher.DecryptString(55058)].ToString();
 
@@ -1490,6 +1499,9 @@ namespace DALTEDOR
                     _LastPlayingRow1 = null;
                 }
 
+
+                // A row above the current one moves the current row up by one.
+                if (row.Index < _CurrentItemIndex) _CurrentItemIndex--;
 
                 this.dataGridViewVideoList.Rows.Remove(row);
 
@@ -1568,6 +1580,9 @@ namespace DALTEDOR
                 AppActions.DeleteFile(this.dataViewVideoList[row.Index].Row[ProcessPatcher.DecryptString(55290)].ToString());
 
 
+
+                // A row above the current one moves the current row up by one.
+                if (row.Index < _CurrentItemIndex) _CurrentItemIndex--;
 
                 this.dataGridViewVideoList.Rows.Remove(row);
 
@@ -1655,6 +1670,9 @@ namespace DALTEDOR
 
 
             this._Table.Rows.Clear();
+
+            // The old index would point into the cleared list.
+            _CurrentItemIndex = -1;
 
 
 
@@ -2040,19 +2058,7 @@ namespace DALTEDOR
 
                     //如果有文件被添加进来，定位到新视频的第一项。
 
-                    if (outFirstExistItemIndex > -1)
-                    {
-
-                        _NewRowIndex = outFirstExistItemIndex;
-
-                    }
-                    else
-
-                    {
-
-                        _NewRowIndex = _OldRowCount;
-
-                    }
+                    _NewRowIndex = _OldRowCount;
 
 
 
@@ -2251,7 +2257,7 @@ namespace DALTEDOR
             else if (strFlag.Equals(ProcessPatcher.DecryptString(55552)))
             {
 
-                AppActions.OpenFileLocation(this.dataViewVideoList[this.dataGridViewVideoList.CurrentRow.Index].Row[ProcessPatcher.DecryptString(55582)].ToString());
+                AppActions.OpenFileLocation(this.dataViewVideoList[this.dataGridViewVideoList.SelectedRows[0].Index].Row[ProcessPatcher.DecryptString(55582)].ToString());
 
             }
         }

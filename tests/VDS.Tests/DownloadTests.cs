@@ -371,6 +371,9 @@ namespace VDS.Tests
 		[Fact]
 		public void PopupRisesWhenADownloadEndsAndHidesAfterTheTimeout()
 		{
+			// A popup not shown yet covers none of the work area until Show places it.
+			using (TaskFormBase idle = new TaskFormBase())
+				Assert.False(Screen.GetWorkingArea(idle).IntersectsWith(idle.Bounds));
 			int timeout = BalloonSettings.Default.BallonTimeout;
 			BalloonSettings.Default.ShowBallon = true;
 			BalloonSettings.Default.BallonTimeout = 300;

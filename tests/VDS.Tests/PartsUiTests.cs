@@ -59,6 +59,17 @@ namespace VDS.Tests
 				Assert.Equal(new[] { frame.Bounds }, changes);
 				Mouse(frame, "OnMouseMove", MouseButtons.Left, 278, 60);
 				Assert.Equal(180, frame.Width);
+				// A frame at its smallest size moves down and right; a move stops where the bottom
+				// would pass 187 or the right edge 247, as for the edge drags.
+				frame.Bounds = new Rectangle(17, 7, 40, 40);
+				Mouse(frame, "OnMouseMove", MouseButtons.None, 20, 20);
+				Mouse(frame, "OnMouseDown", MouseButtons.Left, 20, 20);
+				Mouse(frame, "OnMouseMove", MouseButtons.Left, 120, 120);
+				Assert.Equal(new Rectangle(117, 107, 40, 40), frame.Bounds);
+				frame.Bounds = new Rectangle(150, 80, 95, 100);
+				Mouse(frame, "OnMouseDown", MouseButtons.Left, 50, 50);
+				Mouse(frame, "OnMouseMove", MouseButtons.Left, 54, 58);
+				Assert.Equal(new Rectangle(150, 80, 95, 100), frame.Bounds);
 			}
 		}
 
