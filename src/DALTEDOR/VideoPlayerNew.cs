@@ -127,9 +127,9 @@ namespace DALTEDOR
 
 
 
+            // The end of a file is left to tmrDisplayVideoPlayingProcess_Tick, which stops and moves
+            // on; the player's StopEvent also follows Stop itself, so it is not taken for an end.
             this.mediaPlayer1.PlayEvent += delegate { mediaPlayer_PlayEvent(true); };
-
-            this.mediaPlayer1.StopEvent += delegate { mediaPlayer_PlayEvent(false); };
 
 
             // A missing setting falls back to the platform's default video folder.
