@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace nR3D3LrfubtGBgpcp7n
+namespace MediaInfoLib
 {
 	public class MediaInfoReader
 	{

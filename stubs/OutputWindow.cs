@@ -6,7 +6,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using nR3D3LrfubtGBgpcp7n;
+using MediaInfoLib;
 
 namespace DVDLib
 {

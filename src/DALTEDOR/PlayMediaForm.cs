@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using nR3D3LrfubtGBgpcp7n;
+using MediaInfoLib;
 using MediaButtons;
 using TimeFormatting;
 

@@ -12,7 +12,7 @@ using System.IO;
 
 using System.Threading;
 
-using nR3D3LrfubtGBgpcp7n;
+using MediaInfoLib;
 using AppHelpers;
 using Logging;
 using App.Text;
