@@ -738,12 +738,12 @@ namespace DALTEDOR
 
 
 
-                    string strCurrentCount;
+                    string strVideoFormat;
 
                     try
                     {
 
-                        strCurrentCount = _MediaInfo.GetInfo(MediaInfoReader.InfoKind.VideoFormat);
+                        strVideoFormat = _MediaInfo.GetInfo(MediaInfoReader.InfoKind.VideoFormat);
 
                         _MediaInfo.GetInfo(MediaInfoReader.InfoKind.VideoCodec);
 
@@ -753,7 +753,7 @@ namespace DALTEDOR
 
                     {
 
-                        strCurrentCount = "";
+                        strVideoFormat = "";
 
                     }
 
@@ -771,7 +771,7 @@ namespace DALTEDOR
 
                     // A non-empty format string sets this flag to true. If reading the format
                     // throws, the empty string stores false.
-                    drv[ProcessPatcher.DecryptString(53140)] = ((strCurrentCount.Length > 0) ? true : false);
+                    drv[ProcessPatcher.DecryptString(53140)] = ((strVideoFormat.Length > 0) ? true : false);
 
                     drv[ProcessPatcher.DecryptString(53158)] = true;
 
