@@ -330,7 +330,7 @@ namespace DALTEDOR
 
 
 
-                ((Control)this.mediaPlayer1.GetOutputWindow).Enabled = true;
+                this.mediaPlayer1.GetOutputWindow.Enabled = true;
 
 
 
