@@ -99,7 +99,7 @@ namespace h {
                         i.ItemListControl itemList = item as i.ItemListControl;
                         for (int j = 0; j < itemList.Items.Count; j++) {
                             string text = null;
-                            text = itemList.rLMgJPBuu(j);
+                            text = itemList.GetItemTextAt(j);
                             text = TranslateText(text);
                             if (text.Length > 0) {
                                 itemList.Items[j] = text;

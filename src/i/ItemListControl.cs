@@ -8,7 +8,7 @@ namespace i
 	public class ItemListControl : ComboBox
 	{
 		/// <summary>Text shown for the item at the index.</summary>
-		public string rLMgJPBuu(int index)
+		public string GetItemTextAt(int index)
 		{
 			return GetItemText(Items[index]);
 		}

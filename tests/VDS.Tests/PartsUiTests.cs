@@ -166,7 +166,7 @@ namespace VDS.Tests
 			Panel again = Choices(out second);
 			keeper.RestoreValues(again);
 			Assert.Equal("AVI", second.Text);
-			Assert.Equal("MP4", second.rLMgJPBuu(1));
+			Assert.Equal("MP4", second.GetItemTextAt(1));
 		}
 
 		[Fact]
