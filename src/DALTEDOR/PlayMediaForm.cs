@@ -68,10 +68,10 @@ namespace DALTEDOR
 		private void InitPlayButtonImages()
 		{
 			Builders.HoverImageHandler buttonCommon = new Builders.HoverImageHandler(this.picPlay);
-			buttonCommon.SetMouseDownImage(Properties.Resources.rHRZ4Pk4Hk());
-			buttonCommon.SetMouseEnterImage(Properties.Resources.C6NZ8idfIr());
-			buttonCommon.SetMouseLeaveImage(Properties.Resources.rHRZ4Pk4Hk());
-			buttonCommon.SetMouseUpImage(Properties.Resources.rHRZ4Pk4Hk());
+			buttonCommon.SetMouseDownImage(Properties.Resources.GetPlayerStopNormal());
+			buttonCommon.SetMouseEnterImage(Properties.Resources.GetPlayerStopHover());
+			buttonCommon.SetMouseLeaveImage(Properties.Resources.GetPlayerStopNormal());
+			buttonCommon.SetMouseUpImage(Properties.Resources.GetPlayerStopNormal());
 		}
 		public void LoadMediaInfo()
 		{
@@ -349,7 +349,7 @@ namespace DALTEDOR
             // picPlay
             // 
             this.picPlay.Enabled = false;
-            this.picPlay.Image = ((System.Drawing.Image)(DALTEDOR.Properties.Resources.rHRZ4Pk4Hk()));
+            this.picPlay.Image = ((System.Drawing.Image)(DALTEDOR.Properties.Resources.GetPlayerStopNormal()));
             this.picPlay.Location = new System.Drawing.Point(37, 33);
             this.picPlay.Name = "picPlay";
             this.picPlay.Size = new System.Drawing.Size(25, 27);

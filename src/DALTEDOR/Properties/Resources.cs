@@ -66,7 +66,7 @@ namespace DALTEDOR.Properties
 		internal static Bitmap gradientbutton_bgh { get { return Blank(); } }
 		internal static Bitmap gradientbutton_bgp { get { return Blank(); } }
 
-		internal static Bitmap C6NZ8idfIr() { return Blank(); }
+		internal static Bitmap GetPlayerStopHover() { return Blank(); }
 		internal static Bitmap GetDefaultProfileIcon() { return Blank(); }
 		internal static Bitmap GetSelectLogoHover() { return Blank(); }
 		internal static Bitmap GetSelectLogoNormal() { return Blank(); }
@@ -74,6 +74,6 @@ namespace DALTEDOR.Properties
 		internal static Bitmap getInstallButtonHover_image() { return Blank(); }
 		internal static Bitmap getInstallButton_image() { return Blank(); }
 		internal static Bitmap getTransparentImg_4() { return Blank(); }
-		internal static Bitmap rHRZ4Pk4Hk() { return Blank(); }
+		internal static Bitmap GetPlayerStopNormal() { return Blank(); }
 	}
 }
