@@ -349,7 +349,7 @@ namespace DALTEDOR
             // picPlay
             // 
             this.picPlay.Enabled = false;
-            this.picPlay.Image = ((System.Drawing.Image)(DALTEDOR.Properties.Resources.GetPlayerStopNormal()));
+            this.picPlay.Image = DALTEDOR.Properties.Resources.GetPlayerStopNormal();
             this.picPlay.Location = new System.Drawing.Point(37, 33);
             this.picPlay.Name = "picPlay";
             this.picPlay.Size = new System.Drawing.Size(25, 27);
