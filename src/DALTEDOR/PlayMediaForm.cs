@@ -19,7 +19,7 @@ namespace DALTEDOR
 		private PlayMediaState mPlayMediaState = PlayMediaState.Stop;
 		private string mTitle = "DALTEDOR 媒体播放";
 		private string mFileName="";
-		private MediaInfoReader FFpegChangeFormat;
+		private MediaInfoReader mMediaInfo;
 		private string mTime;
 		private bool drag = false;
 		private int elapsedtime = 0;
@@ -41,13 +41,13 @@ namespace DALTEDOR
 			{
 				this.Text = mTitle;
 				mFileName = strFileName;
-				FFpegChangeFormat = new MediaInfoReader();
+				mMediaInfo = new MediaInfoReader();
 				// Must run before FitToMedia, which reads width and height from the file loaded
 				// here. Any exception is logged and the remaining steps are skipped.
 				this.LoadMediaInfo();
 				//放大窗体来适应要播放的媒体大小
 				this.FitToMedia(mFileName);
-				this.FFpegChangeFormat.Close();
+				this.mMediaInfo.Close();
 				// Attached only after the initial fit, so that first sizing is not clamped to the
 				// minimum.
 				this.Resize += new EventHandler(this.PlayMediaForm_Resize);
@@ -75,20 +75,20 @@ namespace DALTEDOR
 		}
 		public void LoadMediaInfo()
 		{
-			FFpegChangeFormat.Open(mFileName);
-			string a = FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Duration);
+			mMediaInfo.Open(mFileName);
+			string duration = mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Duration);
 			// An empty duration leaves the length at 0, so the slider maximum is 0 and the first
 			// tick stops playback.
-			if (a.Length < 1)
+			if (duration.Length < 1)
 			{
 				lengthtimes = 0;
 				mTime = "00:00:00";
 			}
 			else
 			{
-				lengthtimes = Convert.ToInt32(a);
+				lengthtimes = Convert.ToInt32(duration);
 				mTime = DurationFormatter.FormatDuration(lengthtimes);
-				this.labelTotal.Text = "视频大小:" + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width).ToString() + " X " + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height).ToString();
+				this.labelTotal.Text = "视频大小:" + mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Width).ToString() + " X " + mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Height).ToString();
 				this.labelReadTime.Text = "视频时长： " + mTime;
 			}
 			this.mTimeSlider.Maximum = lengthtimes;
@@ -151,9 +151,9 @@ namespace DALTEDOR
 		private Size GetMediaSize(string filename)
 		{
 			// Convert.ToInt16 throws on an empty or non-numeric value or one above 32767.
-			int width = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width));
-			int height = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height));
-			FFpegChangeFormat.Close();
+			int width = System.Convert.ToInt16(mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Width));
+			int height = System.Convert.ToInt16(mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Height));
+			mMediaInfo.Close();
 			return new Size(width, height);
 		}
 		protected void PlayMediaForm_Resize(object sender, EventArgs e)
