@@ -27,7 +27,7 @@ namespace DALTEDOR
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label labelReadTime;
 		private ColorSlider mTimeSlider;
-		private System.Windows.Forms.PictureBox picPlay;
+		private System.Windows.Forms.PictureBox picStop;
 		private System.Windows.Forms.Panel panelControl;
 		private System.Windows.Forms.Timer VideoTimer;
 		private System.Windows.Forms.Label labelTotal;
@@ -51,8 +51,8 @@ namespace DALTEDOR
 				// Attached only after the initial fit, so that first sizing is not clamped to the
 				// minimum.
 				this.Resize += new EventHandler(this.PlayMediaForm_Resize);
-				this.InitPlayButtonImages();
-				this.picPlay.Enabled = false;
+				this.InitStopButtonImages();
+				this.picStop.Enabled = false;
 			}
 			catch (Exception ex)
 			{
@@ -65,9 +65,9 @@ namespace DALTEDOR
 			Stop();
 			base.OnFormClosed(e);
 		}
-		private void InitPlayButtonImages()
+		private void InitStopButtonImages()
 		{
-			Builders.HoverImageHandler buttonCommon = new Builders.HoverImageHandler(this.picPlay);
+			Builders.HoverImageHandler buttonCommon = new Builders.HoverImageHandler(this.picStop);
 			buttonCommon.SetMouseDownImage(Properties.Resources.GetPlayerStopNormal());
 			buttonCommon.SetMouseEnterImage(Properties.Resources.GetPlayerStopHover());
 			buttonCommon.SetMouseLeaveImage(Properties.Resources.GetPlayerStopNormal());
@@ -110,7 +110,7 @@ namespace DALTEDOR
 				mTimeSlider.Cursor = Cursors.Hand;
 				mPlayMediaState = PlayMediaState.Playing;
 				picStatus.SetState(mPlayMediaState);
-				picPlay.Enabled = true;
+				picStop.Enabled = true;
 			}
 			catch (Exception ex)
 			{
@@ -132,7 +132,7 @@ namespace DALTEDOR
 			mediaPlayer1.Hide();
 			mediaPlayer1.Stop();
 			this.Text = mTitle;
-			picPlay.Enabled = false;
+			picStop.Enabled = false;
 			VideoTimer.Stop();
 			mPlayMediaState = PlayMediaState.Stop;
 			picStatus.SetState(mPlayMediaState);
@@ -191,7 +191,7 @@ namespace DALTEDOR
 			if (drag)
 			{
 				drag = false;
-				// While paused, no seek happens here; picPlay_Click compares elapsedtime with the
+				// While paused, no seek happens here; picStatus_Click compares elapsedtime with the
 				// slider when play resumes.
 				if (mPlayMediaState == PlayMediaState.Playing)
 				{
@@ -209,7 +209,7 @@ namespace DALTEDOR
 		/// Wired to picStatus.Click; it moves Stop to Playing, Playing to Pause, and Pause back to
 		/// Playing.
 		/// </summary>
-		private void picPlay_Click(object sender, EventArgs e)
+		private void picStatus_Click(object sender, EventArgs e)
 		{
 			if (this.mPlayMediaState == PlayMediaState.Stop)
 			{
@@ -243,7 +243,7 @@ namespace DALTEDOR
 			this.picStatus.SetState(this.mPlayMediaState);
 		}
 		/// <summary>
-		/// Wired to picPlay.Click, which is enabled only while playing.
+		/// Wired to picStop.Click, which is enabled only while playing.
 		/// </summary>
 		private void picStop_Click(object sender, EventArgs e)
 		{       
@@ -300,13 +300,13 @@ namespace DALTEDOR
             this.labelReadTime = new System.Windows.Forms.Label();
             this.panelControl = new System.Windows.Forms.Panel();
             this.labelTotal = new System.Windows.Forms.Label();
-            this.picPlay = new System.Windows.Forms.PictureBox();
+            this.picStop = new System.Windows.Forms.PictureBox();
             this.VideoTimer = new System.Windows.Forms.Timer(this.components);
             this.mediaPlayer1 = new DALTEDOR.MediaPlayer();
             this.picStatus = new MediaButtons.PlayButton();
             this.mTimeSlider = new ColorSlider();
             this.panelControl.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picPlay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picStop)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStatus)).BeginInit();
             this.SuspendLayout();
             // 
@@ -326,7 +326,7 @@ namespace DALTEDOR
             this.panelControl.BackColor = System.Drawing.SystemColors.Control;
             this.panelControl.Controls.Add(this.picStatus);
             this.panelControl.Controls.Add(this.labelTotal);
-            this.panelControl.Controls.Add(this.picPlay);
+            this.panelControl.Controls.Add(this.picStop);
             this.panelControl.Controls.Add(this.labelReadTime);
             this.panelControl.Controls.Add(this.mTimeSlider);
             this.panelControl.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -346,17 +346,17 @@ namespace DALTEDOR
             this.labelTotal.Text = "视频大小：00 X 00";
             this.labelTotal.Visible = false;
             // 
-            // picPlay
+            // picStop
             // 
-            this.picPlay.Enabled = false;
-            this.picPlay.Image = DALTEDOR.Properties.Resources.GetPlayerStopNormal();
-            this.picPlay.Location = new System.Drawing.Point(37, 33);
-            this.picPlay.Name = "picPlay";
-            this.picPlay.Size = new System.Drawing.Size(25, 27);
-            this.picPlay.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.picPlay.TabIndex = 37;
-            this.picPlay.TabStop = false;
-            this.picPlay.Click += new System.EventHandler(this.picStop_Click);
+            this.picStop.Enabled = false;
+            this.picStop.Image = DALTEDOR.Properties.Resources.GetPlayerStopNormal();
+            this.picStop.Location = new System.Drawing.Point(37, 33);
+            this.picStop.Name = "picStop";
+            this.picStop.Size = new System.Drawing.Size(25, 27);
+            this.picStop.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.picStop.TabIndex = 37;
+            this.picStop.TabStop = false;
+            this.picStop.Click += new System.EventHandler(this.picStop_Click);
             // 
             // VideoTimer
             // 
@@ -381,7 +381,7 @@ namespace DALTEDOR
             this.picStatus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picStatus.TabIndex = 42;
             this.picStatus.TabStop = false;
-            this.picStatus.Click += new System.EventHandler(this.picPlay_Click);
+            this.picStatus.Click += new System.EventHandler(this.picStatus_Click);
             // 
             // mTimeSlider
             // 
@@ -424,7 +424,7 @@ namespace DALTEDOR
             this.TopMost = true;
             this.panelControl.ResumeLayout(false);
             this.panelControl.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picPlay)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picStop)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStatus)).EndInit();
             this.ResumeLayout(false);
         }
