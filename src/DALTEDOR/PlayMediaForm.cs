@@ -281,9 +281,7 @@ namespace DALTEDOR
 		}
 		private void mTimeSlider_ValueChanged(object sender, EventArgs e)
 		{
-			int s = this.mTimeSlider.Value;
-			string s1 = DurationFormatter.FormatDuration(s);
-			labelReadTime.Text = "视频时长：" + s1 + "      " + this.mTime;
+			labelReadTime.Text = "视频时长：" + DurationFormatter.FormatDuration(this.mTimeSlider.Value) + "      " + this.mTime;
 		}
 		protected override void Dispose(bool disposing)
 		{
