@@ -13,7 +13,7 @@ namespace HoverEffects
 		/// Holds the colour restored on mouse leave.
 		/// </summary>
 		private Color _backcolor = Color.Transparent;
-		private int i;
+		private int fadeStep;
 		private string tooltip;
 		[ToolboxItem("Text2")]
 		public string HoverText
@@ -46,29 +46,29 @@ namespace HoverEffects
 
 			// At 50 ms per tick, four shades take about 200 ms. The fifth tick stops the timer and
 			// resets the counter, leaving DarkGray.
-			i++;
-			if (i == 1)
+			fadeStep++;
+			if (fadeStep == 1)
 			{
 				this.BackColor = Color.Gainsboro;
 				return;
 			}
-			if (i == 2)
+			if (fadeStep == 2)
 			{
 				this.BackColor = Color.LightGray;
 				return;
 			}
-			if (i == 3)
+			if (fadeStep == 3)
 			{
 				this.BackColor = Color.Silver;
 				return;
 			}
-			if (i == 4)
+			if (fadeStep == 4)
 			{
 				this.BackColor = Color.DarkGray;
 				return;
 			}
 			fadeTimer.Stop();
-			i = 0;
+			fadeStep = 0;
 
 		}
 
@@ -94,7 +94,7 @@ namespace HoverEffects
 			// The timer stops before the colour is restored, so no pending tick recolours the
 			// label. The counter is reset, so re-entering starts the fade from its first shade.
 			fadeTimer.Stop();
-			i = 0;
+			fadeStep = 0;
 			this.Text = "";
 			this.BackColor = _backcolor;
 			this.Update();
