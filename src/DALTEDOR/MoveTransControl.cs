@@ -98,9 +98,8 @@ namespace DALTEDOR
         }
         protected override void OnMouseLeave(EventArgs e)
         {
-            // 0 is ResizeZone.NONE, so no zone is left selected once the pointer leaves the
-            // control.
-            dir = 0;
+            // No zone is left selected once the pointer leaves the control.
+            dir = ResizeZone.NONE;
             this.Cursor = Cursors.Arrow;
             base.OnMouseLeave(e);
         }
