@@ -19,7 +19,7 @@ namespace DALTEDOR
 		private PlayMediaState mPlayMediaState = PlayMediaState.Stop;
 		private string mTitle = "DALTEDOR 媒体播放";
 		private string mFileName="";
-		private MediaInfoReader FFpegChangeFormat;
+		private MediaInfoReader mMediaInfo;
 		private string mTime;
 		private bool drag = false;
 		private int elapsedtime = 0;
@@ -27,7 +27,7 @@ namespace DALTEDOR
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label labelReadTime;
 		private ColorSlider mTimeSlider;
-		private System.Windows.Forms.PictureBox picPlay;
+		private System.Windows.Forms.PictureBox picStop;
 		private System.Windows.Forms.Panel panelControl;
 		private System.Windows.Forms.Timer VideoTimer;
 		private System.Windows.Forms.Label labelTotal;
@@ -41,18 +41,18 @@ namespace DALTEDOR
 			{
 				this.Text = mTitle;
 				mFileName = strFileName;
-				FFpegChangeFormat = new MediaInfoReader();
+				mMediaInfo = new MediaInfoReader();
 				// Must run before FitToMedia, which reads width and height from the file loaded
 				// here. Any exception is logged and the remaining steps are skipped.
 				this.LoadMediaInfo();
 				//放大窗体来适应要播放的媒体大小
 				this.FitToMedia(mFileName);
-				this.FFpegChangeFormat.Close();
+				this.mMediaInfo.Close();
 				// Attached only after the initial fit, so that first sizing is not clamped to the
 				// minimum.
 				this.Resize += new EventHandler(this.PlayMediaForm_Resize);
-				this.InitPlayButtonImages();
-				this.picPlay.Enabled = false;
+				this.InitStopButtonImages();
+				this.picStop.Enabled = false;
 			}
 			catch (Exception ex)
 			{
@@ -65,30 +65,30 @@ namespace DALTEDOR
 			Stop();
 			base.OnFormClosed(e);
 		}
-		private void InitPlayButtonImages()
+		private void InitStopButtonImages()
 		{
-			Builders.HoverImageHandler buttonCommon = new Builders.HoverImageHandler(this.picPlay);
-			buttonCommon.SetMouseDownImage(Properties.Resources.rHRZ4Pk4Hk());
-			buttonCommon.SetMouseEnterImage(Properties.Resources.C6NZ8idfIr());
-			buttonCommon.SetMouseLeaveImage(Properties.Resources.rHRZ4Pk4Hk());
-			buttonCommon.SetMouseUpImage(Properties.Resources.rHRZ4Pk4Hk());
+			Builders.HoverImageHandler buttonCommon = new Builders.HoverImageHandler(this.picStop);
+			buttonCommon.SetMouseDownImage(Properties.Resources.GetPlayerStopNormal());
+			buttonCommon.SetMouseEnterImage(Properties.Resources.GetPlayerStopHover());
+			buttonCommon.SetMouseLeaveImage(Properties.Resources.GetPlayerStopNormal());
+			buttonCommon.SetMouseUpImage(Properties.Resources.GetPlayerStopNormal());
 		}
 		public void LoadMediaInfo()
 		{
-			FFpegChangeFormat.Open(mFileName);
-			string a = FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Duration);
+			mMediaInfo.Open(mFileName);
+			string duration = mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Duration);
 			// An empty duration leaves the length at 0, so the slider maximum is 0 and the first
 			// tick stops playback.
-			if (a.Length < 1)
+			if (duration.Length < 1)
 			{
 				lengthtimes = 0;
 				mTime = "00:00:00";
 			}
 			else
 			{
-				lengthtimes = Convert.ToInt32(a);
+				lengthtimes = Convert.ToInt32(duration);
 				mTime = DurationFormatter.FormatDuration(lengthtimes);
-				this.labelTotal.Text = "视频大小:" + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width).ToString() + " X " + FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height).ToString();
+				this.labelTotal.Text = "视频大小:" + mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Width).ToString() + " X " + mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Height).ToString();
 				this.labelReadTime.Text = "视频时长： " + mTime;
 			}
 			this.mTimeSlider.Maximum = lengthtimes;
@@ -110,7 +110,7 @@ namespace DALTEDOR
 				mTimeSlider.Cursor = Cursors.Hand;
 				mPlayMediaState = PlayMediaState.Playing;
 				picStatus.SetState(mPlayMediaState);
-				picPlay.Enabled = true;
+				picStop.Enabled = true;
 			}
 			catch (Exception ex)
 			{
@@ -132,7 +132,7 @@ namespace DALTEDOR
 			mediaPlayer1.Hide();
 			mediaPlayer1.Stop();
 			this.Text = mTitle;
-			picPlay.Enabled = false;
+			picStop.Enabled = false;
 			VideoTimer.Stop();
 			mPlayMediaState = PlayMediaState.Stop;
 			picStatus.SetState(mPlayMediaState);
@@ -151,9 +151,9 @@ namespace DALTEDOR
 		private Size GetMediaSize(string filename)
 		{
 			// Convert.ToInt16 throws on an empty or non-numeric value or one above 32767.
-			int width = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Width));
-			int height = System.Convert.ToInt16(FFpegChangeFormat.GetInfo(MediaInfoReader.InfoKind.Height));
-			FFpegChangeFormat.Close();
+			int width = System.Convert.ToInt16(mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Width));
+			int height = System.Convert.ToInt16(mMediaInfo.GetInfo(MediaInfoReader.InfoKind.Height));
+			mMediaInfo.Close();
 			return new Size(width, height);
 		}
 		protected void PlayMediaForm_Resize(object sender, EventArgs e)
@@ -191,7 +191,7 @@ namespace DALTEDOR
 			if (drag)
 			{
 				drag = false;
-				// While paused, no seek happens here; picPlay_Click compares elapsedtime with the
+				// While paused, no seek happens here; picStatus_Click compares elapsedtime with the
 				// slider when play resumes.
 				if (mPlayMediaState == PlayMediaState.Playing)
 				{
@@ -209,7 +209,7 @@ namespace DALTEDOR
 		/// Wired to picStatus.Click; it moves Stop to Playing, Playing to Pause, and Pause back to
 		/// Playing.
 		/// </summary>
-		private void picPlay_Click(object sender, EventArgs e)
+		private void picStatus_Click(object sender, EventArgs e)
 		{
 			if (this.mPlayMediaState == PlayMediaState.Stop)
 			{
@@ -243,7 +243,7 @@ namespace DALTEDOR
 			this.picStatus.SetState(this.mPlayMediaState);
 		}
 		/// <summary>
-		/// Wired to picPlay.Click, which is enabled only while playing.
+		/// Wired to picStop.Click, which is enabled only while playing.
 		/// </summary>
 		private void picStop_Click(object sender, EventArgs e)
 		{       
@@ -281,9 +281,7 @@ namespace DALTEDOR
 		}
 		private void mTimeSlider_ValueChanged(object sender, EventArgs e)
 		{
-			int s = this.mTimeSlider.Value;
-			string s1 = DurationFormatter.FormatDuration(s);
-			labelReadTime.Text = "视频时长：" + s1 + "      " + this.mTime;
+			labelReadTime.Text = "视频时长：" + DurationFormatter.FormatDuration(this.mTimeSlider.Value) + "      " + this.mTime;
 		}
 		protected override void Dispose(bool disposing)
 		{
@@ -300,13 +298,13 @@ namespace DALTEDOR
             this.labelReadTime = new System.Windows.Forms.Label();
             this.panelControl = new System.Windows.Forms.Panel();
             this.labelTotal = new System.Windows.Forms.Label();
-            this.picPlay = new System.Windows.Forms.PictureBox();
+            this.picStop = new System.Windows.Forms.PictureBox();
             this.VideoTimer = new System.Windows.Forms.Timer(this.components);
             this.mediaPlayer1 = new DALTEDOR.MediaPlayer();
             this.picStatus = new MediaButtons.PlayButton();
             this.mTimeSlider = new ColorSlider();
             this.panelControl.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picPlay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picStop)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStatus)).BeginInit();
             this.SuspendLayout();
             // 
@@ -326,7 +324,7 @@ namespace DALTEDOR
             this.panelControl.BackColor = System.Drawing.SystemColors.Control;
             this.panelControl.Controls.Add(this.picStatus);
             this.panelControl.Controls.Add(this.labelTotal);
-            this.panelControl.Controls.Add(this.picPlay);
+            this.panelControl.Controls.Add(this.picStop);
             this.panelControl.Controls.Add(this.labelReadTime);
             this.panelControl.Controls.Add(this.mTimeSlider);
             this.panelControl.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -346,17 +344,17 @@ namespace DALTEDOR
             this.labelTotal.Text = "视频大小：00 X 00";
             this.labelTotal.Visible = false;
             // 
-            // picPlay
+            // picStop
             // 
-            this.picPlay.Enabled = false;
-            this.picPlay.Image = ((System.Drawing.Image)(DALTEDOR.Properties.Resources.rHRZ4Pk4Hk()));
-            this.picPlay.Location = new System.Drawing.Point(37, 33);
-            this.picPlay.Name = "picPlay";
-            this.picPlay.Size = new System.Drawing.Size(25, 27);
-            this.picPlay.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.picPlay.TabIndex = 37;
-            this.picPlay.TabStop = false;
-            this.picPlay.Click += new System.EventHandler(this.picStop_Click);
+            this.picStop.Enabled = false;
+            this.picStop.Image = DALTEDOR.Properties.Resources.GetPlayerStopNormal();
+            this.picStop.Location = new System.Drawing.Point(37, 33);
+            this.picStop.Name = "picStop";
+            this.picStop.Size = new System.Drawing.Size(25, 27);
+            this.picStop.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.picStop.TabIndex = 37;
+            this.picStop.TabStop = false;
+            this.picStop.Click += new System.EventHandler(this.picStop_Click);
             // 
             // VideoTimer
             // 
@@ -381,7 +379,7 @@ namespace DALTEDOR
             this.picStatus.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.picStatus.TabIndex = 42;
             this.picStatus.TabStop = false;
-            this.picStatus.Click += new System.EventHandler(this.picPlay_Click);
+            this.picStatus.Click += new System.EventHandler(this.picStatus_Click);
             // 
             // mTimeSlider
             // 
@@ -424,7 +422,7 @@ namespace DALTEDOR
             this.TopMost = true;
             this.panelControl.ResumeLayout(false);
             this.panelControl.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.picPlay)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picStop)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStatus)).EndInit();
             this.ResumeLayout(false);
         }
