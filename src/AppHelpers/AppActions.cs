@@ -125,7 +125,7 @@ namespace AppHelpers
 
 		#region Settings
 
-		public static string qa(string section, string key, string iniPath)
+		public static string ReadIniValue(string section, string key, string iniPath)
 		{
 			string current = null;
 			if (File.Exists(iniPath))
@@ -145,7 +145,7 @@ namespace AppHelpers
 
 		public static string ReadSetting(string section, string key)
 		{
-			return qa(section, key, GetSettingsFile());
+			return ReadIniValue(section, key, GetSettingsFile());
 		}
 
 		public static void WriteSetting(string section, string key, string value)

@@ -51,7 +51,7 @@ namespace h {
                 translationPath = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37800) + LanguageCode + ProcessMemory.ProcessPatcher.DecryptString(37806);
                 if (AppHelpers.AppActions.IsFile(translationPath)) {
                     translationAvailable = true;
-                    translations = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37818), ProcessMemory.ProcessPatcher.DecryptString(37838), translationPath);
+                    translations = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37818), ProcessMemory.ProcessPatcher.DecryptString(37838), translationPath);
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace h {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void TranslateControlTree(System.Windows.Forms.Control c) {
             if (c.AccessibleDescription != null && c.AccessibleDescription.Length > 0) {
-                string d = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37850), c.AccessibleDescription, translationPath);
+                string d = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37850), c.AccessibleDescription, translationPath);
                 // An empty lookup result keeps the design-time text, so an entry missing from the
                 // file leaves that control untranslated rather than blank.
                 if (d.Length > 0) {
@@ -130,7 +130,7 @@ namespace h {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37880), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37880), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -152,7 +152,7 @@ namespace h {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37900), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37900), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -171,7 +171,7 @@ namespace h {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37920), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37920), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -190,7 +190,7 @@ namespace h {
             if (text.Length > 1) {
                 string s2 = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
                 if (AppHelpers.AppActions.IsFile(s2)) {
-                    result = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37958), c, s2);
+                    result = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37958), c, s2);
                 }
             }
             return result;

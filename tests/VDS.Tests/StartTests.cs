@@ -48,7 +48,7 @@ namespace VDS.Tests
 			Assert.Equal("two", AppActions.ReadSetting("StartTestsB", "Key"));
 			Assert.Equal("three", AppActions.ReadSetting("StartTestsA", "Other"));
 			Assert.Equal("", AppActions.ReadSetting("StartTestsA", "Missing"));
-			Assert.Equal("", AppActions.qa("StartTestsA", "Key", Path.Combine(Path.GetTempPath(), "no-such-file.ini")));
+			Assert.Equal("", AppActions.ReadIniValue("StartTestsA", "Key", Path.Combine(Path.GetTempPath(), "no-such-file.ini")));
 		}
 	}
 }
