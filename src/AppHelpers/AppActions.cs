@@ -281,7 +281,7 @@ namespace AppHelpers
 
 		#region Application information
 
-		public static string TLerHpIf6o()
+		public static string GetLanguageCode()
 		{
 			return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 		}

@@ -4,7 +4,7 @@ namespace h {
     /// <summary>
     /// Static state is built once, on first use of the type. Writing LanguageCode afterwards does
     /// not move translationPath or translationAvailable, while TranslateText, GetRegionSuffix and
-    /// GetLocaleTag call TLerHpIf6o again each time.
+    /// GetLocaleTag call AppActions.GetLanguageCode again each time.
     /// </summary>
     internal class Translator {
         private static bool translationAvailable;
@@ -44,7 +44,7 @@ namespace h {
             translationAvailable = false;
             translationPath = null;
             translations = null;
-            LanguageCode = AppHelpers.AppActions.TLerHpIf6o();
+            LanguageCode = AppHelpers.AppActions.GetLanguageCode();
             // An empty or one-character code leaves translationAvailable false, so
             // TranslateControl does nothing.
             if (LanguageCode.Length > 1) {
@@ -186,7 +186,7 @@ namespace h {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string TranslateText(string c) {
             string result = c;
-            string text = AppHelpers.AppActions.TLerHpIf6o();
+            string text = AppHelpers.AppActions.GetLanguageCode();
             if (text.Length > 1) {
                 string s2 = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
                 if (AppHelpers.AppActions.IsFile(s2)) {
@@ -214,7 +214,7 @@ namespace h {
                 return ProcessMemory.ProcessPatcher.DecryptString(37978);
             }
             result = ProcessMemory.ProcessPatcher.DecryptString(38072);
-            string code = AppHelpers.AppActions.TLerHpIf6o().ToLower();
+            string code = AppHelpers.AppActions.GetLanguageCode().ToLower();
             // One code is excluded explicitly and so keeps the default.
             if (code != null && code != ProcessMemory.ProcessPatcher.DecryptString(38198)) {
                 if (code == ProcessMemory.ProcessPatcher.DecryptString(38206)) {
@@ -232,7 +232,7 @@ namespace h {
             // Unlike GetRegionSuffix, this depends only on the language code, never on the
             // edition.
             string result = ProcessMemory.ProcessPatcher.DecryptString(38480);
-            string code = AppHelpers.AppActions.TLerHpIf6o().ToLower();
+            string code = AppHelpers.AppActions.GetLanguageCode().ToLower();
             if (code != null && code != ProcessMemory.ProcessPatcher.DecryptString(38558)) {
                 if (code == ProcessMemory.ProcessPatcher.DecryptString(38566)) {
                     result = ProcessMemory.ProcessPatcher.DecryptString(38582);
