@@ -15,31 +15,22 @@ namespace h {
 
         public static string LanguageCode;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetTranslationPath() {
             return translationPath;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static void SetTranslationPath(string c) {
             translationPath = c;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetTranslations() {
             return translations;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetLanguageCode() {
             return LanguageCode;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static Translator() {
             translationAvailable = false;
             translationPath = null;
@@ -56,7 +47,6 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void TranslateControl(System.Windows.Forms.Control c) {
             if (!translationAvailable) {
                 return;
@@ -64,7 +54,6 @@ namespace h {
             TranslateControlTree(c);
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void TranslateControlTree(System.Windows.Forms.Control c) {
             if (c.AccessibleDescription != null && c.AccessibleDescription.Length > 0) {
                 string d = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37850), c.AccessibleDescription, translationPath);
@@ -120,7 +109,6 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void TranslateContextMenu(System.Windows.Forms.ContextMenuStrip c) {
             if (c.Items.Count <= 0) {
                 return;
@@ -142,7 +130,6 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void TranslateMenuStrip(System.Windows.Forms.MenuStrip c) {
             if (c.Items.Count <= 0) {
                 return;
@@ -164,7 +151,6 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void TranslateDropDownItems(System.Windows.Forms.ToolStripMenuItem c) {
             foreach (System.Windows.Forms.ToolStripItem item in c.DropDownItems) {
                 if (item is System.Windows.Forms.ToolStripSeparator) {
@@ -183,7 +169,6 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string TranslateText(string c) {
             string result = c;
             string text = AppHelpers.AppActions.GetLanguageCode();
@@ -204,8 +189,6 @@ namespace h {
             return translationAvailable ? TranslateText(key) : "";
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetRegionSuffix() {
             string result = null;
             // The None and Lite editions get one fixed value whatever the language. Every other
@@ -226,8 +209,6 @@ namespace h {
             return result;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetLocaleTag() {
             // Unlike GetRegionSuffix, this depends only on the language code, never on the
             // edition.
