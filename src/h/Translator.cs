@@ -19,8 +19,8 @@ namespace h {
             return translationPath;
         }
 
-        public static void SetTranslationPath(string c) {
-            translationPath = c;
+        public static void SetTranslationPath(string path) {
+            translationPath = path;
         }
 
         public static string GetTranslations() {
@@ -47,33 +47,33 @@ namespace h {
             }
         }
 
-        public static void TranslateControl(System.Windows.Forms.Control c) {
+        public static void TranslateControl(System.Windows.Forms.Control control) {
             if (!translationAvailable) {
                 return;
             }
-            TranslateControlTree(c);
+            TranslateControlTree(control);
         }
 
-        private static void TranslateControlTree(System.Windows.Forms.Control c) {
-            if (c.AccessibleDescription != null && c.AccessibleDescription.Length > 0) {
-                string d = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37850), c.AccessibleDescription, translationPath);
+        private static void TranslateControlTree(System.Windows.Forms.Control control) {
+            if (control.AccessibleDescription != null && control.AccessibleDescription.Length > 0) {
+                string translated = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37850), control.AccessibleDescription, translationPath);
                 // An empty lookup result keeps the design-time text, so an entry missing from the
                 // file leaves that control untranslated rather than blank.
-                if (d.Length > 0) {
+                if (translated.Length > 0) {
                     // A Label whose Tag begins with the three-character marker keeps the rest of
                     // its Tag after the translated text. With marker M, Tag "M (5)" and
                     // translation "Files", the text becomes "Files (5)".
-                    if (c is System.Windows.Forms.Label && c.Tag != null && c.Tag.ToString().Length >= 3 && c.Tag.ToString().Substring(0, 3).Equals(ProcessMemory.ProcessPatcher.DecryptString(37870))) {
-                        c.Text = d + c.Tag.ToString().Remove(0, 3);
+                    if (control is System.Windows.Forms.Label && control.Tag != null && control.Tag.ToString().Length >= 3 && control.Tag.ToString().Substring(0, 3).Equals(ProcessMemory.ProcessPatcher.DecryptString(37870))) {
+                        control.Text = translated + control.Tag.ToString().Remove(0, 3);
                     } else {
-                        c.Text = d;
+                        control.Text = translated;
                     }
                 }
             }
-            if (c.Controls.Count <= 0) {
+            if (control.Controls.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.Control item in c.Controls) {
+            foreach (System.Windows.Forms.Control item in control.Controls) {
                 // These two control types are skipped whole: their children are left alone and,
                 // because of the continue, their context menus too.
                 if (item is DownloadSearch || item is ConvertVideo) {
@@ -109,11 +109,11 @@ namespace h {
             }
         }
 
-        public static void TranslateContextMenu(System.Windows.Forms.ContextMenuStrip c) {
-            if (c.Items.Count <= 0) {
+        public static void TranslateContextMenu(System.Windows.Forms.ContextMenuStrip menu) {
+            if (menu.Items.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.ToolStripItem item in c.Items) {
+            foreach (System.Windows.Forms.ToolStripItem item in menu.Items) {
                 if (item.GetType() == typeof(System.Windows.Forms.ToolStripSeparator)) {
                     continue;
                 }
@@ -130,11 +130,11 @@ namespace h {
             }
         }
 
-        private static void TranslateMenuStrip(System.Windows.Forms.MenuStrip c) {
-            if (c.Items.Count <= 0) {
+        private static void TranslateMenuStrip(System.Windows.Forms.MenuStrip menuStrip) {
+            if (menuStrip.Items.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.ToolStripItem item in c.Items) {
+            foreach (System.Windows.Forms.ToolStripItem item in menuStrip.Items) {
                 if (item.GetType() == typeof(System.Windows.Forms.ToolStripSeparator)) {
                     continue;
                 }
@@ -151,8 +151,8 @@ namespace h {
             }
         }
 
-        private static void TranslateDropDownItems(System.Windows.Forms.ToolStripMenuItem c) {
-            foreach (System.Windows.Forms.ToolStripItem item in c.DropDownItems) {
+        private static void TranslateDropDownItems(System.Windows.Forms.ToolStripMenuItem menuItem) {
+            foreach (System.Windows.Forms.ToolStripItem item in menuItem.DropDownItems) {
                 if (item is System.Windows.Forms.ToolStripSeparator) {
                     continue;
                 }
@@ -169,13 +169,13 @@ namespace h {
             }
         }
 
-        public static string TranslateText(string c) {
-            string result = c;
-            string text = AppHelpers.AppActions.GetLanguageCode();
-            if (text.Length > 1) {
-                string s2 = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
-                if (AppHelpers.AppActions.IsFile(s2)) {
-                    result = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37958), c, s2);
+        public static string TranslateText(string text) {
+            string result = text;
+            string code = AppHelpers.AppActions.GetLanguageCode();
+            if (code.Length > 1) {
+                string path = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + code + ProcessMemory.ProcessPatcher.DecryptString(37946);
+                if (AppHelpers.AppActions.IsFile(path)) {
+                    result = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37958), text, path);
                 }
             }
             return result;
