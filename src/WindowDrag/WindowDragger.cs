@@ -14,20 +14,18 @@ namespace WindowDrag
 		private static extern bool ReleaseCapture ();
 		[DllImport("user32.dll", EntryPoint = "SendMessage")]
 		private static extern bool SendMessage (IntPtr hWnd, int msg, int wParam, int lParam);
-		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void EnableDrag (Control c)
+		public static void EnableDrag (Control control)
 		{
-			WindowDragger.dragControl = c;
+			WindowDragger.dragControl = control;
 			WindowDragger.dragControl.MouseDown += new MouseEventHandler (WindowDragger.OnMouseDown);
 		}
-		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void OnMouseDown (object sender, MouseEventArgs e)
 		{
 			WindowDragger.ReleaseCapture ();
 			if (WindowDragger.dragControl is Form) {
-				WindowDragger.SendMessage (WindowDragger.dragControl.Handle, WmSysCommand, 61458, 0);
+				WindowDragger.SendMessage (WindowDragger.dragControl.Handle, WmSysCommand, ScMove + HtCaption, 0);
 			} else {
-				WindowDragger.SendMessage (WindowDragger.dragControl.FindForm ().Handle, WmSysCommand, 61458, 0);
+				WindowDragger.SendMessage (WindowDragger.dragControl.FindForm ().Handle, WmSysCommand, ScMove + HtCaption, 0);
 			}
 		}
 	}
