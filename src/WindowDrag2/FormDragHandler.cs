@@ -18,14 +18,14 @@ namespace WindowDrag2
 
 
 		private Form thisform;
-		public FormDragHandler(Form formx)
+		public FormDragHandler(Form form)
 		{
-			thisform = formx;
+			thisform = form;
         
-			formx.MouseDown += new MouseEventHandler(FindForm_MouseDown);
+			form.MouseDown += new MouseEventHandler(Form_MouseDown);
 		}
 
-		private void FindForm_MouseDown(object sender, MouseEventArgs e)
+		private void Form_MouseDown(object sender, MouseEventArgs e)
 		{
 
 			if (((Control)sender).Tag != null)
