@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using CMM;
 using DALTEDOR.Properties;
 using AppHelpers;
@@ -25,7 +24,6 @@ namespace DALTEDOR
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label m_linkFeedback;
         private System.Windows.Forms.Label m_regesterinfo;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AboutForm()
         {
             InitializeComponent();
@@ -37,7 +35,6 @@ namespace DALTEDOR
         /// Attaches the close handler to the control, its children and, through recursion, every
         /// deeper level, so clicking anywhere dismisses the dialog.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetAllControlClick(Control theControl)
         {
             theControl.Click += M_Click;
@@ -53,18 +50,15 @@ namespace DALTEDOR
                 }
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void M_Click(object sender, EventArgs e)
         {
             Close();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_linkHomepage_Click(object sender, EventArgs e)
         {
             AppActions.OpenUrl(m_linkHomepage.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AboutForm_Load(object sender, EventArgs e)
         {
             Translator.TranslateControl(this);
@@ -113,7 +107,6 @@ namespace DALTEDOR
             SetAllControlClick(this);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetVersion()
         {
             string version = null;
@@ -135,7 +128,6 @@ namespace DALTEDOR
             // The English edition name is the translation key; an edition not listed passes null.
             return Translator.GetText(version);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RegesterNow(object sender, EventArgs e)
         {
             // Hide first so the About dialog is off screen before the modal registration dialog
@@ -144,7 +136,6 @@ namespace DALTEDOR
             Close();
             new RegesterForm().ShowDialog();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -154,7 +145,6 @@ namespace DALTEDOR
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.label2 = new System.Windows.Forms.Label();

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CMM;
-using System.Runtime.CompilerServices;
 using AppHelpers;
 using Builders;
 using Controls;
@@ -19,7 +18,6 @@ namespace DALTEDOR
         private ImageButton m_ayBtn;
         private Label m_regesterinfo;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AutoCatchVideoTipForm()
         {
             // Controls must exist before TranslateControl can replace their text, and before
@@ -29,7 +27,6 @@ namespace DALTEDOR
             InitEvents();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitEvents()
         {
             HoverImageHandler htUti = new HoverImageHandler(m_ayBtn);
@@ -41,7 +38,6 @@ namespace DALTEDOR
             htUti.SetMouseUpImage(Resources.getTransparentImg_4());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_ayBtn_Click(object sender, EventArgs e)
         {
             // Stores the "don't remind me again" choice before closing; setting DialogResult
@@ -50,7 +46,6 @@ namespace DALTEDOR
             DialogResult = DialogResult.OK;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -60,7 +55,6 @@ namespace DALTEDOR
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.m_cb_Show = new System.Windows.Forms.CheckBox();

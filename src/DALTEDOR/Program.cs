@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using DALTEDOR;
@@ -13,7 +12,6 @@ namespace DALTEDOR
 {
 	public static class Program
 	{
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [STAThread]
         public static void Main()
         {
@@ -60,7 +58,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Handle unhandled exception.
 		/// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static private void OnAppUnhandledThreadException(object obj, ThreadExceptionEventArgs ea)
 		{
 			Logging.ErrorLogger.Log(GlobalVariable.strAppName, ea.Exception.Message);
@@ -69,13 +66,11 @@ namespace DALTEDOR
 		/// <summary>
 		/// Handle unhandled exception.
 		/// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static private void OnAppUnhandledException(object obj, UnhandledExceptionEventArgs ea)
 		{
 			Logging.ErrorLogger.Log(GlobalVariable.strAppName, ((Exception)ea.ExceptionObject).Message);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static private bool IsFirefoxReboot()
 		{
 			bool bFindReboot = false;
@@ -115,7 +110,6 @@ namespace DALTEDOR
 			return bFindReboot;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static private bool IsGoogleReboot()
 		{
 			bool bFindReboot = false;
@@ -190,7 +184,6 @@ namespace DALTEDOR
 		/// Perform normal Window dispose, called at shutdown.
 		///
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -244,14 +237,12 @@ namespace DALTEDOR
 
 		public TaskbarStates TaskbarState
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return taskbarState ; }
 		}
 
 		/// <summary>
 		/// Shows the popup with the given title, content and timings.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Show(string strTitle, string strContent
 			, int nTimeToShow
 			, int nTimeToStay
@@ -360,7 +351,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Hide the popup and stop its timer.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Hide() 
 		{
 			if (taskbarState != TaskbarStates.hidden) 
@@ -379,7 +369,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// State machine
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnTimer(Object obj, EventArgs ea) 
 		{
 			if (taskbarState == TaskbarStates.appearing) 
@@ -444,7 +433,6 @@ namespace DALTEDOR
 	    /// <summary>
 		/// more
 		/// </summary>
-	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 	    {
 	    	int nSizeInc = 0;
@@ -475,7 +463,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Install mouse event on all controls.
 		/// </summary>
-	    [MethodImpl(MethodImplOptions.NoInlining)]
 	    private void SetMouseEvents(Control control)
 	    {
 	        foreach (Control control_Loopvariable in control.Controls)
@@ -494,7 +481,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Mouse over form.
 		/// </summary>
-	    [MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnMouseEnter(Object senderObject, EventArgs ea)
 		{
 			// Show again
@@ -510,7 +496,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Mouse leaves form.
 		/// </summary>
-	    [MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnMouseLeave(Object senderObject, EventArgs ea)
 		{
 			// Stop hide
