@@ -465,15 +465,15 @@ namespace DALTEDOR
 		/// </summary>
 	    private void SetMouseEvents(Control control)
 	    {
-	        foreach (Control control_Loopvariable in control.Controls)
+	        foreach (Control child in control.Controls)
 			{
-				control_Loopvariable.MouseEnter += new EventHandler(OnMouseEnter);
-				control_Loopvariable.MouseLeave += new EventHandler(OnMouseLeave);
+				child.MouseEnter += new EventHandler(OnMouseEnter);
+				child.MouseLeave += new EventHandler(OnMouseLeave);
 
-				if (control_Loopvariable.Controls.Count > 0)
+				if (child.Controls.Count > 0)
 				{
 					// Child controls
-					SetMouseEvents(control_Loopvariable);
+					SetMouseEvents(child);
 				}
 			}
 	    }
