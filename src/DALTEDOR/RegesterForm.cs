@@ -15,7 +15,6 @@ namespace DALTEDOR
     public class RegesterForm : Form
     {
         #region Windows Form Designer generated code
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -27,7 +26,6 @@ namespace DALTEDOR
 
         private System.ComponentModel.IContainer components;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.grpRegMethod = new System.Windows.Forms.GroupBox();
@@ -475,7 +473,6 @@ namespace DALTEDOR
             // Translation runs last so it covers texts set above, including the version label.
             Translator.TranslateControl(this);
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
         private void UpdateVersionLabel()
@@ -500,7 +497,6 @@ namespace DALTEDOR
 
             Translator.TranslateControl(lblRegisteredVersion);
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
         private void InitButtonImages()
@@ -654,10 +650,9 @@ namespace DALTEDOR
         {
             AppActions.CancelRegistration();
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
-        private void btnExit_Click(object c, EventArgs d)
+        private void btnExit_Click(object sender, EventArgs e)
         {
             Close();
             // DialogResult becomes OK only after a registration in this session; otherwise the
@@ -665,20 +660,18 @@ namespace DALTEDOR
             if (registered)
                 DialogResult = DialogResult.OK;
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
-        private void lnkActivationCode_Click(object c, EventArgs d)
+        private void lnkActivationCode_Click(object sender, EventArgs e)
         {
             // This only shows the entry controls; the stored registration is not changed.
             pnlRegistered.Visible = false;
             btnRegister.Visible = true;
             btnCancel.Visible = true;
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
-        private void lnkGetRegistration_Click(object c, EventArgs d)
+        private void lnkGetRegistration_Click(object sender, EventArgs e)
         {
             // Free and Lite open one link; every other tier opens the other.
             if (AppActions.GetRegVerType() == RegVerType.Free || AppActions.GetRegVerType() == RegVerType.Lite)
@@ -690,26 +683,23 @@ namespace DALTEDOR
                 AppActions.OpenLink("keSxPDxoMnJjPlfltCh");
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
         #endregion
 
         #region ANONYMOUS
-        private void txtRegName_TextChanged(object c, EventArgs d)
+        private void txtRegName_TextChanged(object sender, EventArgs e)
         {
             lblInvalidName.Visible = false;
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
-        private void txtRegNumber_TextChanged(object c, EventArgs d)
+        private void txtRegNumber_TextChanged(object sender, EventArgs e)
         {
             lblInvalidNumber.Visible = false;
         }
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 
 
-        private void picClose_Click(object c, EventArgs d)
+        private void picClose_Click(object sender, EventArgs e)
         {
             Close();
         }
