@@ -4,7 +4,7 @@ namespace h {
     /// <summary>
     /// Static state is built once, on first use of the type. Writing LanguageCode afterwards does
     /// not move translationPath or translationAvailable, while TranslateText, GetRegionSuffix and
-    /// GetLocaleTag call TLerHpIf6o again each time.
+    /// GetLocaleTag call AppActions.GetLanguageCode again each time.
     /// </summary>
     internal class Translator {
         private static bool translationAvailable;
@@ -15,76 +15,65 @@ namespace h {
 
         public static string LanguageCode;
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetTranslationPath() {
             return translationPath;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
-        public static void SetTranslationPath(string c) {
-            translationPath = c;
+        public static void SetTranslationPath(string path) {
+            translationPath = path;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetTranslations() {
             return translations;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetLanguageCode() {
             return LanguageCode;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static Translator() {
             translationAvailable = false;
             translationPath = null;
             translations = null;
-            LanguageCode = AppHelpers.AppActions.TLerHpIf6o();
+            LanguageCode = AppHelpers.AppActions.GetLanguageCode();
             // An empty or one-character code leaves translationAvailable false, so
             // TranslateControl does nothing.
             if (LanguageCode.Length > 1) {
                 translationPath = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37800) + LanguageCode + ProcessMemory.ProcessPatcher.DecryptString(37806);
                 if (AppHelpers.AppActions.IsFile(translationPath)) {
                     translationAvailable = true;
-                    translations = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37818), ProcessMemory.ProcessPatcher.DecryptString(37838), translationPath);
+                    translations = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37818), ProcessMemory.ProcessPatcher.DecryptString(37838), translationPath);
                 }
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void TranslateControl(System.Windows.Forms.Control c) {
+        public static void TranslateControl(System.Windows.Forms.Control control) {
             if (!translationAvailable) {
                 return;
             }
-            TranslateControlTree(c);
+            TranslateControlTree(control);
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void TranslateControlTree(System.Windows.Forms.Control c) {
-            if (c.AccessibleDescription != null && c.AccessibleDescription.Length > 0) {
-                string d = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37850), c.AccessibleDescription, translationPath);
+        private static void TranslateControlTree(System.Windows.Forms.Control control) {
+            if (control.AccessibleDescription != null && control.AccessibleDescription.Length > 0) {
+                string translated = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37850), control.AccessibleDescription, translationPath);
                 // An empty lookup result keeps the design-time text, so an entry missing from the
                 // file leaves that control untranslated rather than blank.
-                if (d.Length > 0) {
+                if (translated.Length > 0) {
                     // A Label whose Tag begins with the three-character marker keeps the rest of
                     // its Tag after the translated text. With marker M, Tag "M (5)" and
                     // translation "Files", the text becomes "Files (5)".
-                    if (c is System.Windows.Forms.Label && c.Tag != null && c.Tag.ToString().Length >= 3 && c.Tag.ToString().Substring(0, 3).Equals(ProcessMemory.ProcessPatcher.DecryptString(37870))) {
-                        c.Text = d + c.Tag.ToString().Remove(0, 3);
+                    if (control is System.Windows.Forms.Label && control.Tag != null && control.Tag.ToString().Length >= 3 && control.Tag.ToString().Substring(0, 3).Equals(ProcessMemory.ProcessPatcher.DecryptString(37870))) {
+                        control.Text = translated + control.Tag.ToString().Remove(0, 3);
                     } else {
-                        c.Text = d;
+                        control.Text = translated;
                     }
                 }
             }
-            if (c.Controls.Count <= 0) {
+            if (control.Controls.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.Control item in c.Controls) {
+            foreach (System.Windows.Forms.Control item in control.Controls) {
                 // These two control types are skipped whole: their children are left alone and,
                 // because of the continue, their context menus too.
                 if (item is DownloadSearch || item is ConvertVideo) {
@@ -120,17 +109,16 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void TranslateContextMenu(System.Windows.Forms.ContextMenuStrip c) {
-            if (c.Items.Count <= 0) {
+        public static void TranslateContextMenu(System.Windows.Forms.ContextMenuStrip menu) {
+            if (menu.Items.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.ToolStripItem item in c.Items) {
+            foreach (System.Windows.Forms.ToolStripItem item in menu.Items) {
                 if (item.GetType() == typeof(System.Windows.Forms.ToolStripSeparator)) {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37880), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37880), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -142,17 +130,16 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void TranslateMenuStrip(System.Windows.Forms.MenuStrip c) {
-            if (c.Items.Count <= 0) {
+        private static void TranslateMenuStrip(System.Windows.Forms.MenuStrip menuStrip) {
+            if (menuStrip.Items.Count <= 0) {
                 return;
             }
-            foreach (System.Windows.Forms.ToolStripItem item in c.Items) {
+            foreach (System.Windows.Forms.ToolStripItem item in menuStrip.Items) {
                 if (item.GetType() == typeof(System.Windows.Forms.ToolStripSeparator)) {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37900), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37900), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -164,14 +151,13 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void TranslateDropDownItems(System.Windows.Forms.ToolStripMenuItem c) {
-            foreach (System.Windows.Forms.ToolStripItem item in c.DropDownItems) {
+        private static void TranslateDropDownItems(System.Windows.Forms.ToolStripMenuItem menuItem) {
+            foreach (System.Windows.Forms.ToolStripItem item in menuItem.DropDownItems) {
                 if (item is System.Windows.Forms.ToolStripSeparator) {
                     continue;
                 }
                 if (item.AccessibleDescription != null) {
-                    string text = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37920), item.AccessibleDescription, translationPath);
+                    string text = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37920), item.AccessibleDescription, translationPath);
                     if (text.Length > 0) {
                         item.Text = text;
                     }
@@ -183,14 +169,13 @@ namespace h {
             }
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string TranslateText(string c) {
-            string result = c;
-            string text = AppHelpers.AppActions.TLerHpIf6o();
-            if (text.Length > 1) {
-                string s2 = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + text + ProcessMemory.ProcessPatcher.DecryptString(37946);
-                if (AppHelpers.AppActions.IsFile(s2)) {
-                    result = AppHelpers.AppActions.qa(ProcessMemory.ProcessPatcher.DecryptString(37958), c, s2);
+        public static string TranslateText(string text) {
+            string result = text;
+            string code = AppHelpers.AppActions.GetLanguageCode();
+            if (code.Length > 1) {
+                string path = AppHelpers.AppActions.GetAppPath() + ProcessMemory.ProcessPatcher.DecryptString(37940) + code + ProcessMemory.ProcessPatcher.DecryptString(37946);
+                if (AppHelpers.AppActions.IsFile(path)) {
+                    result = AppHelpers.AppActions.ReadIniValue(ProcessMemory.ProcessPatcher.DecryptString(37958), text, path);
                 }
             }
             return result;
@@ -204,8 +189,6 @@ namespace h {
             return translationAvailable ? TranslateText(key) : "";
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetRegionSuffix() {
             string result = null;
             // The None and Lite editions get one fixed value whatever the language. Every other
@@ -214,7 +197,7 @@ namespace h {
                 return ProcessMemory.ProcessPatcher.DecryptString(37978);
             }
             result = ProcessMemory.ProcessPatcher.DecryptString(38072);
-            string code = AppHelpers.AppActions.TLerHpIf6o().ToLower();
+            string code = AppHelpers.AppActions.GetLanguageCode().ToLower();
             // One code is excluded explicitly and so keeps the default.
             if (code != null && code != ProcessMemory.ProcessPatcher.DecryptString(38198)) {
                 if (code == ProcessMemory.ProcessPatcher.DecryptString(38206)) {
@@ -226,13 +209,11 @@ namespace h {
             return result;
         }
 
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::System.Runtime.CompilerServices.SpecialName]
         public static string GetLocaleTag() {
             // Unlike GetRegionSuffix, this depends only on the language code, never on the
             // edition.
             string result = ProcessMemory.ProcessPatcher.DecryptString(38480);
-            string code = AppHelpers.AppActions.TLerHpIf6o().ToLower();
+            string code = AppHelpers.AppActions.GetLanguageCode().ToLower();
             if (code != null && code != ProcessMemory.ProcessPatcher.DecryptString(38558)) {
                 if (code == ProcessMemory.ProcessPatcher.DecryptString(38566)) {
                     result = ProcessMemory.ProcessPatcher.DecryptString(38582);
