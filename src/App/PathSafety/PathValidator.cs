@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace App.PathSafety
 {
@@ -8,59 +7,53 @@ namespace App.PathSafety
         /// <summary>
         /// Spaces are in the list too, so a space is reported as forbidden.
         /// </summary>
-        private static string u36NMxBv8 = "# : ? < * \"";
+        private static string forbiddenChars = "# : ? < * \"";
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool HasInvalidChar(PathKind c, string d, out string e)
+        internal static bool HasInvalidChar(PathKind kind, string path, out string invalidChar)
         {
-            e = null;
-            string m = null;
-            int s;
-            if (c == PathKind.CheckFilderName)
+            invalidChar = null;
+            string folder = null;
+            int lastBackslash;
+            if (kind == PathKind.CheckFilderName)
             {
-                m = d;
+                folder = path;
             }
             else
             {
                 // Only the folder part is checked; without a backslash nothing is checked and
                 // false is returned.
-                s = d.LastIndexOf('\\');
-                m = s >= 0 ? d.Substring(0, s) : "";
+                lastBackslash = path.LastIndexOf('\\');
+                folder = lastBackslash >= 0 ? path.Substring(0, lastBackslash) : "";
             }
 
-            bool v = false;
+            bool found = false;
 
             // Drops every ":\" and "\\", e.g. "C:\Videos" becomes "CVideos", so drive colons
             // aren't reported.
-            m = m.Replace(":\\", "").Replace("\\\\", "");
+            folder = folder.Replace(":\\", "").Replace("\\\\", "");
 
-            char x;
-            foreach (char y in m)
+            foreach (char ch in folder)
             {
-                x = y;
-                if (u36NMxBv8.Contains(x.ToString()))
+                if (forbiddenChars.Contains(ch.ToString()))
                 {
-                    v = true;
-                    e = x.ToString();
+                    found = true;
+                    invalidChar = ch.ToString();
                     break;
                 }
             }
-            return v;
+            return found;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string ReplaceInvalidChars(string c)
+        internal static string ReplaceInvalidChars(string name)
         {
-            char d;
-            foreach (char e in c)
+            foreach (char ch in name)
             {
-                d = e;
-                if (u36NMxBv8.Contains(d.ToString()))
+                if (forbiddenChars.Contains(ch.ToString()))
                 {
-                    c = c.Replace(d.ToString(), " ");
+                    name = name.Replace(ch.ToString(), " ");
                 }
             }
-            return c;
+            return name;
         }
     }
 }
