@@ -92,7 +92,7 @@ namespace DALTEDOR
 				txtDownloadDir.Text = bName.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtDownloadDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35466)))
 				{
-					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting03());
+					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetDownloadFolderMessage());
 					txtDownloadDir.Text = null;
 					// A failed check clears the field and reopens the picker. This repeats until a
 					// folder passes or the user cancels, and a cancel leaves the field empty.
@@ -115,7 +115,7 @@ namespace DALTEDOR
 				txtConvertDir.Text = bName.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35510)))
 				{
-					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting06());
+					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetConvertFolderMessage());
 					txtConvertDir.Text = null;
 					btnConvertDir_Click(null, null);
 					return;
@@ -142,7 +142,7 @@ namespace DALTEDOR
 			}
 			else if (!AppHelpers.AppActions.CheckPath(txtDownloadDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35622)))
 			{
-				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting03());
+				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetDownloadFolderMessage());
 				btnDownloadDir_Click(null, null);
 				return;
 			}
@@ -161,7 +161,7 @@ namespace DALTEDOR
 			}
 			else if (!AppHelpers.AppActions.CheckPath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35732)))
 			{
-				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting06());
+				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetConvertFolderMessage());
 				btnConvertDir_Click(null, null);
 				return;
 			}

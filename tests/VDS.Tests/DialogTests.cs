@@ -169,7 +169,7 @@ namespace VDS.Tests
 						modal.Close();
 					});
 					Assert.NotEqual(DialogResult.OK, form.DialogResult);
-					Assert.Contains(App.Configuration.SettingsReader.GetSetting03(), opened[0]);
+					Assert.Contains(App.Configuration.SettingsReader.GetDownloadFolderMessage(), opened[0]);
 					// The picker opens again after the message (Mono titles it "Browse For Folder").
 					Assert.Equal(2, opened.Count);
 					Assert.Contains("Folder", opened[1]);

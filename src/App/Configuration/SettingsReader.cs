@@ -5,12 +5,12 @@ namespace App.Configuration
 	/// </summary>
 	internal static class SettingsReader
 	{
-		public static string GetSetting03()
+		public static string GetDownloadFolderMessage()
 		{
 			return "The download folder may not contain any of these characters: # : ? < * \" or a space.";
 		}
 
-		public static string GetSetting06()
+		public static string GetConvertFolderMessage()
 		{
 			return "The convert folder may not contain any of these characters: # : ? < * \" or a space.";
 		}
