@@ -321,7 +321,7 @@ namespace DALTEDOR
 			// btnDownloadDir
 			// 
 			this.btnDownloadDir.BackColor = System.Drawing.Color.Transparent;
-			this.btnDownloadDir.Image = ((System.Drawing.Image)(resources.GetObject("eKWA8pC3F.Image")));
+			this.btnDownloadDir.Image = ((System.Drawing.Image)(resources.GetObject("btnDownloadDir.Image")));
 			this.btnDownloadDir.Location = new System.Drawing.Point(402, 57);
 			this.btnDownloadDir.Name = "btnDownloadDir";
 			this.btnDownloadDir.Size = new System.Drawing.Size(16, 16);
@@ -343,7 +343,7 @@ namespace DALTEDOR
 			// btnConvertDir
 			// 
 			this.btnConvertDir.BackColor = System.Drawing.Color.Transparent;
-			this.btnConvertDir.Image = ((System.Drawing.Image)(resources.GetObject("eFVXSFenA.Image")));
+			this.btnConvertDir.Image = ((System.Drawing.Image)(resources.GetObject("btnConvertDir.Image")));
 			this.btnConvertDir.Location = new System.Drawing.Point(401, 85);
 			this.btnConvertDir.Name = "btnConvertDir";
 			this.btnConvertDir.Size = new System.Drawing.Size(16, 16);
@@ -493,7 +493,7 @@ namespace DALTEDOR
 			// btnDefaultFolder
 			// 
 			this.btnDefaultFolder.BackColor = System.Drawing.Color.Transparent;
-			this.btnDefaultFolder.Image = ((System.Drawing.Image)(resources.GetObject("V7XWu4BBT.Image")));
+			this.btnDefaultFolder.Image = ((System.Drawing.Image)(resources.GetObject("btnDefaultFolder.Image")));
 			this.btnDefaultFolder.Location = new System.Drawing.Point(402, 114);
 			this.btnDefaultFolder.Name = "btnDefaultFolder";
 			this.btnDefaultFolder.Size = new System.Drawing.Size(16, 16);
