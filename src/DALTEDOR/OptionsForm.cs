@@ -446,7 +446,7 @@ namespace DALTEDOR
 			this.btnCancel.AccessibleDescription = "窗体：工具栏下载管理";
 			this.btnCancel.BackColor = System.Drawing.Color.Transparent;
 			this.btnCancel.TextFont = new System.Drawing.Font("宋体", 9.75F);
-			this.btnCancel.Image = ((System.Drawing.Image)(Properties.Resources.btn_bg_d));
+			this.btnCancel.Image = Properties.Resources.btn_bg_d;
 			this.btnCancel.ImageAlignment = 0;
 			this.btnCancel.Location = new System.Drawing.Point(292, 10);
 			this.btnCancel.Name = "cancel";
@@ -463,7 +463,7 @@ namespace DALTEDOR
 			this.btnOK.AccessibleDescription = "窗体：工具栏下载管理";
 			this.btnOK.BackColor = System.Drawing.Color.Transparent;
 			this.btnOK.TextFont = new System.Drawing.Font("宋体", 9.75F);
-			this.btnOK.Image = ((System.Drawing.Image)(Properties.Resources.btn_bg_d));
+			this.btnOK.Image = Properties.Resources.btn_bg_d;
 			this.btnOK.ImageAlignment = 0;
 			this.btnOK.Location = new System.Drawing.Point(160, 10);
 			this.btnOK.Name = "ok";

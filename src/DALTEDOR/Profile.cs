@@ -261,7 +261,7 @@ namespace DALTEDOR
 			// profileICON
 			// 
 			this.profileICON.BackColor = System.Drawing.Color.Transparent;
-			this.profileICON.Image = ((System.Drawing.Image)(DALTEDOR.Properties.Resources.GetDefaultProfileIcon()));
+			this.profileICON.Image = DALTEDOR.Properties.Resources.GetDefaultProfileIcon();
 			this.profileICON.Location = new System.Drawing.Point(4, -1);
 			this.profileICON.Name = ProcessMemory.ProcessPatcher.DecryptString(44404);
 			this.profileICON.Padding = new System.Windows.Forms.Padding(3, 4, 3, 4);
