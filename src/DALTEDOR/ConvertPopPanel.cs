@@ -1,7 +1,6 @@
 namespace DALTEDOR
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Drawing;
     using System.Windows.Forms;
     /// <summary>
@@ -19,7 +18,6 @@ namespace DALTEDOR
         public event MouseLeaveDelegate OnMouseLeaveEvent;
         private Profile currentProfile;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -29,7 +27,6 @@ namespace DALTEDOR
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -44,13 +41,11 @@ namespace DALTEDOR
             this.Size = new System.Drawing.Size(148, 258);
             this.ResumeLayout(false);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		public ConvertPopPanel(System.Collections.Generic.List<ToolStripMenuItem> popPanelMenu)
 		{
             InitializeComponent();
 			this.popPanelMenu = popPanelMenu;
 		}
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddProfileControl(Profile profile, int index)
 		{
 			// Even indexes get light blue and odd indexes get light grey, which gives alternating
@@ -79,14 +74,12 @@ namespace DALTEDOR
 
 		public Profile GetLastProfile
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.lastProfile;
 			}
 		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddProfile(System.Collections.Generic.List<string> PopProfileNameList)
 		{
 			Profile profile = null;
@@ -129,7 +122,6 @@ namespace DALTEDOR
 			}
 		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		private void Profile_MouseEnter(Profile profile)
 		{
 			// Profile_MouseLeave does nothing, so the previous row's highlight is cleared only
@@ -145,7 +137,6 @@ namespace DALTEDOR
 			}
 		}
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		private void Profile_MouseLeave(Profile profile)
 		{
 			if (this.OnMouseLeaveEvent != null)

@@ -31,12 +31,12 @@ namespace DALTEDOR
 		{
 			// Synchronized locks on this instance, so concurrent add and remove calls cannot lose
 			// a subscriber.
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
 				this.mouseEnterHandler = (MouseEnterDelegate)System.Delegate.Combine(this.mouseEnterHandler, value);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				this.mouseEnterHandler = (MouseEnterDelegate)System.Delegate.Remove(this.mouseEnterHandler, value);
@@ -48,12 +48,12 @@ namespace DALTEDOR
 		/// </summary>
 		public event MouseLeaveDelegate OnMouseLeaveEvent
 		{
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
 				this.mouseLeaveHandler = (MouseLeaveDelegate)System.Delegate.Combine(this.mouseLeaveHandler, value);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				this.mouseLeaveHandler = (MouseLeaveDelegate)System.Delegate.Remove(this.mouseLeaveHandler, value);
@@ -65,12 +65,12 @@ namespace DALTEDOR
 		/// </summary>
 		public event ProfileRight.ClickDelegate ProfileClick
 		{
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
 				this.profileClickHandler = (ProfileRight.ClickDelegate)System.Delegate.Combine(this.profileClickHandler, value);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				this.profileClickHandler = (ProfileRight.ClickDelegate)System.Delegate.Remove(this.profileClickHandler, value);
@@ -84,7 +84,6 @@ namespace DALTEDOR
 		/// <param name="dtView">要显示的档案列表</param>
 		/// <param name="sLangTag">当前语言</param>
 		/// <param name="tsmGroup">档案分类ToolStripMenuItem</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ConvertPopPanelRight(DataView dtView, string sLangTag, ToolStripMenuItem tsmGroup)
 		{
 			// This must run first, because CreateProfileList reads imageList, which
@@ -106,7 +105,6 @@ namespace DALTEDOR
 		}
 
 		//档案分类菜单鼠标进入时的处理
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GroupMenuItem_MouseEnter(object sender, System.EventArgs e)
 		{
 		}
@@ -115,7 +113,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// 当鼠标进入控件事件
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnMouseEnter(System.EventArgs e)
 		{
 			// Subscribers are called before the base handler raises the standard MouseEnter event.
@@ -129,7 +126,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// 当鼠标离开控件事件
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
 			if (this.mouseLeaveHandler != null)
@@ -146,7 +142,6 @@ namespace DALTEDOR
 		/// </summary>
 		public ProfileRight GetLastProfileRight
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.lastProfileRight;
@@ -156,7 +151,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// 创建档案视图列表
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreateProfileList(DataView dtView)
 		{
 			string lastProfileName;
@@ -216,14 +210,12 @@ namespace DALTEDOR
 		}
 
 		//档案单击时的处理
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Profile_ProfileClick(ProfileRight profile)
 		{
 			this.profileClickHandler(profile);
 		}
 
 		//排布档案列表中每项档案的背影颜色
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddProfileRight(ProfileRight profile, int index)
 		{
 			// Even rows are light blue and odd rows match the panel's own grey, giving alternating
@@ -248,7 +240,6 @@ namespace DALTEDOR
 		}
 
 		//资源释放事件
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			// components owns imageList, so disposing it also frees the row icons.
@@ -260,7 +251,6 @@ namespace DALTEDOR
 		}
 
 		//加载控件资源
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();

@@ -1,7 +1,6 @@
 namespace DALTEDOR
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -38,7 +37,6 @@ namespace DALTEDOR
 		}
 
 		#region public Profile(...)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Profile(string sItemNo, string sName, string sTitle, string sICOName, string sLangTag, ToolStripMenuItem tsmPopMenu)
 		{
 			this.InitializeComponent();
@@ -78,12 +76,10 @@ namespace DALTEDOR
 		/// </summary>
 		public bool MenuEnter
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.menuEnter;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.menuEnter = value;
@@ -94,7 +90,6 @@ namespace DALTEDOR
 		public event MouseEnterDelegate OnMouseEnterEvent;
 
 		#region private void PopMenuItem_MouseEnter(object sender, EventArgs e)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PopMenuItem_MouseEnter(object sender, EventArgs e)
 		{
 			this.selectLogo.Image = DALTEDOR.Properties.Resources.GetSelectLogoHover();
@@ -110,7 +105,6 @@ namespace DALTEDOR
 		#endregion
 
 		#region private void Profile_MouseLeave(object sender, EventArgs e)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Profile_MouseLeave(object sender, EventArgs e)
 		{
 		}
@@ -121,12 +115,10 @@ namespace DALTEDOR
 		#region public string ItemNo
 		public string ItemNo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.itemNo;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.itemNo = value;
@@ -137,12 +129,10 @@ namespace DALTEDOR
 		#region public string GetName
 		public string GetName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.profileName;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.profileName = value;
@@ -153,12 +143,10 @@ namespace DALTEDOR
 		#region public Image ShowICO
 		public Image ShowICO
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.profileICON.Image;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.profileICON.Image = value;
@@ -169,7 +157,6 @@ namespace DALTEDOR
 		#region public Image SetNextICO
 		public Image SetNextICO
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.selectLogo.Image = value;
@@ -186,12 +173,10 @@ namespace DALTEDOR
 		#region public Color SetBackColor
 		public Color SetBackColor
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.normalBackColor;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				this.normalBackColor = value;
@@ -204,7 +189,6 @@ namespace DALTEDOR
 		/// <summary>
 		/// Undoes the hover look. The panel calls this when the pointer moves on to another row.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetNormalState()
 		{
 			this.selectLogo.Image = DALTEDOR.Properties.Resources.GetSelectLogoNormal();
@@ -213,7 +197,6 @@ namespace DALTEDOR
 		#endregion
 
         #region private void Profile_MouseEnter(object sender, EventArgs e)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Profile_MouseEnter(object sender, EventArgs e)
 		{
 			this.selectLogo.Image = DALTEDOR.Properties.Resources.GetSelectLogoHover();
@@ -232,7 +215,6 @@ namespace DALTEDOR
 		/// Required method for Designer support - do not modify 
 		/// the contents of this method with the code editor.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
@@ -324,7 +306,6 @@ namespace DALTEDOR
 		#endregion
 
 		#region protected override void Dispose(bool disposing)
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))
