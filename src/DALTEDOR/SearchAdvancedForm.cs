@@ -30,34 +30,34 @@ namespace DALTEDOR
         /// </summary>
         private void LoadResources()
         {
-            HoverImageHandler localizer = null;
+            HoverImageHandler handler = null;
 
-            localizer = new HoverImageHandler(btnOk);
-            localizer.SetMouseDownImage(DALTEDOR.Properties.Resources.gradientbutton_bgp);
-            localizer.SetMouseEnterImage(DALTEDOR.Properties.Resources.gradientbutton_bgh);
+            handler = new HoverImageHandler(btnOk);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.gradientbutton_bgp);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.gradientbutton_bgh);
             // Leave and up restore the image the designer sets.
-            localizer.SetMouseLeaveImage(DALTEDOR.Properties.Resources.btn_close_blue);
-            localizer.SetMouseUpImage(DALTEDOR.Properties.Resources.btn_close_blue);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.btn_close_blue);
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.btn_close_blue);
 
-            localizer = new HoverImageHandler(btnCancel);
-            localizer.SetMouseDownImage(DALTEDOR.Properties.Resources.gradientbutton_bgp);
-            localizer.SetMouseEnterImage(DALTEDOR.Properties.Resources.gradientbutton_bgh);
-            localizer.SetMouseLeaveImage(DALTEDOR.Properties.Resources.btn_close_blue);
-            localizer.SetMouseUpImage(DALTEDOR.Properties.Resources.btn_close_blue);
+            handler = new HoverImageHandler(btnCancel);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.gradientbutton_bgp);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.gradientbutton_bgh);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.btn_close_blue);
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.btn_close_blue);
         }
 
         /// <summary>
         /// Check control by tab index.
         /// </summary>
-        private void SetChecked(Control c, int d)
+        private void SetChecked(Control box, int tabIndex)
         {
             // Each value is a radio's TabIndex. The label in each box also has TabIndex 0 but is
             // skipped. With no match, the radio checked in the designer stays checked.
-            foreach (Control x in c.Controls)
+            foreach (Control control in box.Controls)
             {
-                if (x is RadioButton && d == x.TabIndex)
+                if (control is RadioButton && tabIndex == control.TabIndex)
                 {
-                    (x as RadioButton).Checked = true;
+                    (control as RadioButton).Checked = true;
                     break;
                 }
             }
