@@ -73,19 +73,19 @@ namespace DALTEDOR
 
         private void loadImage()
         {
-            Builders.HoverImageHandler layout = null;
+            Builders.HoverImageHandler handler = null;
 
-            layout = new Builders.HoverImageHandler(picCancel);
-            layout.SetMouseDownImage(Properties.Resources.NEW_2);
-            layout.SetMouseEnterImage(Properties.Resources.NEW_1);
-            layout.SetMouseLeaveImage(Properties.Resources.NEW_0);
-            layout.SetMouseUpImage(Properties.Resources.NEW_0);
+            handler = new Builders.HoverImageHandler(picCancel);
+            handler.SetMouseDownImage(Properties.Resources.NEW_2);
+            handler.SetMouseEnterImage(Properties.Resources.NEW_1);
+            handler.SetMouseLeaveImage(Properties.Resources.NEW_0);
+            handler.SetMouseUpImage(Properties.Resources.NEW_0);
 
-            layout = new Builders.HoverImageHandler(picOK);
-            layout.SetMouseDownImage(Properties.Resources.NEW_2);
-            layout.SetMouseEnterImage(Properties.Resources.NEW_1);
-            layout.SetMouseLeaveImage(Properties.Resources.NEW_0);
-            layout.SetMouseUpImage(Properties.Resources.NEW_0);
+            handler = new Builders.HoverImageHandler(picOK);
+            handler.SetMouseDownImage(Properties.Resources.NEW_2);
+            handler.SetMouseEnterImage(Properties.Resources.NEW_1);
+            handler.SetMouseLeaveImage(Properties.Resources.NEW_0);
+            handler.SetMouseUpImage(Properties.Resources.NEW_0);
         }
 
         private void picOK_Click(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace DALTEDOR
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        private void txtURL_Focused(object sender, EventArgs e)
+        private void txtURL_TextChanged(object sender, EventArgs e)
         {
             labWrongInfo.Visible = false;
         }
@@ -241,7 +241,7 @@ namespace DALTEDOR
             this.txtURL.Name = "txtURL";
             this.txtURL.Size = new System.Drawing.Size(307, 22);
             this.txtURL.TabIndex = 0;
-            this.txtURL.TextChanged += new System.EventHandler(this.txtURL_Focused);
+            this.txtURL.TextChanged += new System.EventHandler(this.txtURL_TextChanged);
             // 
             // picOK
             // 
