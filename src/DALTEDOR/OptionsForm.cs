@@ -86,10 +86,10 @@ namespace DALTEDOR
 
 		private void btnDownloadDir_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog bName = new FolderBrowserDialog();
-			if (bName.ShowDialog() == DialogResult.OK)
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				txtDownloadDir.Text = bName.SelectedPath;
+				txtDownloadDir.Text = dialog.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtDownloadDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35466)))
 				{
 					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetDownloadFolderMessage());
@@ -109,10 +109,10 @@ namespace DALTEDOR
 
 		private void btnConvertDir_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog bName = new FolderBrowserDialog();
-			if (bName.ShowDialog() == DialogResult.OK)
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				txtConvertDir.Text = bName.SelectedPath;
+				txtConvertDir.Text = dialog.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35510)))
 				{
 					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetConvertFolderMessage());
