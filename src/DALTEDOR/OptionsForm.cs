@@ -86,13 +86,13 @@ namespace DALTEDOR
 
 		private void btnDownloadDir_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog bName = new FolderBrowserDialog();
-			if (bName.ShowDialog() == DialogResult.OK)
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				txtDownloadDir.Text = bName.SelectedPath;
+				txtDownloadDir.Text = dialog.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtDownloadDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35466)))
 				{
-					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting03());
+					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetDownloadFolderMessage());
 					txtDownloadDir.Text = null;
 					// A failed check clears the field and reopens the picker. This repeats until a
 					// folder passes or the user cancels, and a cancel leaves the field empty.
@@ -109,13 +109,13 @@ namespace DALTEDOR
 
 		private void btnConvertDir_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog bName = new FolderBrowserDialog();
-			if (bName.ShowDialog() == DialogResult.OK)
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				txtConvertDir.Text = bName.SelectedPath;
+				txtConvertDir.Text = dialog.SelectedPath;
 				if (!AppHelpers.AppActions.CheckPath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35510)))
 				{
-					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting06());
+					Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetConvertFolderMessage());
 					txtConvertDir.Text = null;
 					btnConvertDir_Click(null, null);
 					return;
@@ -142,7 +142,7 @@ namespace DALTEDOR
 			}
 			else if (!AppHelpers.AppActions.CheckPath(txtDownloadDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35622)))
 			{
-				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting03());
+				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetDownloadFolderMessage());
 				btnDownloadDir_Click(null, null);
 				return;
 			}
@@ -161,7 +161,7 @@ namespace DALTEDOR
 			}
 			else if (!AppHelpers.AppActions.CheckPath(txtConvertDir.Text + ProcessMemory.ProcessPatcher.DecryptString(35732)))
 			{
-				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetSetting06());
+				Logging.ErrorLogger.ShowMessage(App.Configuration.SettingsReader.GetConvertFolderMessage());
 				btnConvertDir_Click(null, null);
 				return;
 			}
@@ -321,7 +321,7 @@ namespace DALTEDOR
 			// btnDownloadDir
 			// 
 			this.btnDownloadDir.BackColor = System.Drawing.Color.Transparent;
-			this.btnDownloadDir.Image = ((System.Drawing.Image)(resources.GetObject("eKWA8pC3F.Image")));
+			this.btnDownloadDir.Image = ((System.Drawing.Image)(resources.GetObject("btnDownloadDir.Image")));
 			this.btnDownloadDir.Location = new System.Drawing.Point(402, 57);
 			this.btnDownloadDir.Name = "btnDownloadDir";
 			this.btnDownloadDir.Size = new System.Drawing.Size(16, 16);
@@ -343,7 +343,7 @@ namespace DALTEDOR
 			// btnConvertDir
 			// 
 			this.btnConvertDir.BackColor = System.Drawing.Color.Transparent;
-			this.btnConvertDir.Image = ((System.Drawing.Image)(resources.GetObject("eFVXSFenA.Image")));
+			this.btnConvertDir.Image = ((System.Drawing.Image)(resources.GetObject("btnConvertDir.Image")));
 			this.btnConvertDir.Location = new System.Drawing.Point(401, 85);
 			this.btnConvertDir.Name = "btnConvertDir";
 			this.btnConvertDir.Size = new System.Drawing.Size(16, 16);
@@ -446,7 +446,7 @@ namespace DALTEDOR
 			this.btnCancel.AccessibleDescription = "窗体：工具栏下载管理";
 			this.btnCancel.BackColor = System.Drawing.Color.Transparent;
 			this.btnCancel.TextFont = new System.Drawing.Font("宋体", 9.75F);
-			this.btnCancel.Image = ((System.Drawing.Image)(Properties.Resources.btn_bg_d));
+			this.btnCancel.Image = Properties.Resources.btn_bg_d;
 			this.btnCancel.ImageAlignment = 0;
 			this.btnCancel.Location = new System.Drawing.Point(292, 10);
 			this.btnCancel.Name = "cancel";
@@ -463,7 +463,7 @@ namespace DALTEDOR
 			this.btnOK.AccessibleDescription = "窗体：工具栏下载管理";
 			this.btnOK.BackColor = System.Drawing.Color.Transparent;
 			this.btnOK.TextFont = new System.Drawing.Font("宋体", 9.75F);
-			this.btnOK.Image = ((System.Drawing.Image)(Properties.Resources.btn_bg_d));
+			this.btnOK.Image = Properties.Resources.btn_bg_d;
 			this.btnOK.ImageAlignment = 0;
 			this.btnOK.Location = new System.Drawing.Point(160, 10);
 			this.btnOK.Name = "ok";
@@ -493,7 +493,7 @@ namespace DALTEDOR
 			// btnDefaultFolder
 			// 
 			this.btnDefaultFolder.BackColor = System.Drawing.Color.Transparent;
-			this.btnDefaultFolder.Image = ((System.Drawing.Image)(resources.GetObject("V7XWu4BBT.Image")));
+			this.btnDefaultFolder.Image = ((System.Drawing.Image)(resources.GetObject("btnDefaultFolder.Image")));
 			this.btnDefaultFolder.Location = new System.Drawing.Point(402, 114);
 			this.btnDefaultFolder.Name = "btnDefaultFolder";
 			this.btnDefaultFolder.Size = new System.Drawing.Size(16, 16);
