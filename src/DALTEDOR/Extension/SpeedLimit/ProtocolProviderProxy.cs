@@ -113,7 +113,7 @@ namespace DALTEDOR.Extension.SpeedLimit
 
 		public override int Read(byte[] buffer, int offset, int count)
 		{
-			m_speedLimit.RFnZsNFlZ();
+			m_speedLimit.WaitForRateLimit();
 			return m_proxy.Read(buffer, offset, count) ;
 		}
 

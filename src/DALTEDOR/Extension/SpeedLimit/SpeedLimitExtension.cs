@@ -73,7 +73,7 @@ namespace DALTEDOR.Extension.SpeedLimit
 		/// limit. A new window begins after a second without reads, when the limit changes and
 		/// when a download starts over.
 		/// </summary>
-		internal void RFnZsNFlZ()
+		internal void WaitForRateLimit()
 		{
 			double maxRate = CurrentMaxRate;
 			if (maxRate <= 0)
