@@ -21,7 +21,7 @@ namespace UpdateFeed
             XmlNodeList xmlNodeList = null;
             try
             {
-                xmlNodeList = xmlDoc.ss(ProcessMemory.ProcessPatcher.DecryptString(0x5552));
+                xmlNodeList = xmlDoc.SelectNodes(ProcessMemory.ProcessPatcher.DecryptString(0x5552));
             }
             catch
             {
@@ -31,12 +31,12 @@ namespace UpdateFeed
             upd_files = new List<UpdateFile>();
             newer_files = new List<ProgramEntry>();
 
-            xmlNodeList = xmlDoc.ss(ProcessMemory.ProcessPatcher.DecryptString(0x5578));
+            xmlNodeList = xmlDoc.SelectNodes(ProcessMemory.ProcessPatcher.DecryptString(0x5578));
             upd.Version=xmlNodeList.Item(0).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x559E)].Value.Trim();
             upd.Url = xmlNodeList.Item(0).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x55AC)].Value.Trim();
             upd.Date = xmlNodeList.Item(0).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x55BA)].Value.Trim();
 
-            xmlNodeList = xmlDoc.ss(ProcessMemory.ProcessPatcher.DecryptString(0x55CC));
+            xmlNodeList = xmlDoc.SelectNodes(ProcessMemory.ProcessPatcher.DecryptString(0x55CC));
             for (int k = 0; k < xmlNodeList.Count; k++)
             {
                 UpdateFile jnote = new UpdateFile();
@@ -53,7 +53,7 @@ namespace UpdateFeed
             }
 
 
-            xmlNodeList = xmlDoc.ss(ProcessMemory.ProcessPatcher.DecryptString(0x5618));
+            xmlNodeList = xmlDoc.SelectNodes(ProcessMemory.ProcessPatcher.DecryptString(0x5618));
             for (int k = 0; k < xmlNodeList.Count; k++)
             {
                 if (xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x563A)].Value.Trim().Equals(AppHelpers.AppActions.GetRegVerType().ToString(),StringComparison.CurrentCultureIgnoreCase))

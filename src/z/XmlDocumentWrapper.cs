@@ -11,7 +11,7 @@ namespace z
 			document.Load(path);
 		}
 
-		public XmlNodeList ss(string xpath)
+		public XmlNodeList SelectNodes(string xpath)
 		{
 			return document.SelectNodes(xpath);
 		}
