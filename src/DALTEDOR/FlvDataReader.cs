@@ -7,7 +7,6 @@ namespace DALTEDOR
     public class FlvDataReader
     {
         #region 获取Flv的元数据属性值
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static FlvMetaInfo GetFlvMetaInfo(string path)
         {
             //判断文件是否存在
@@ -80,7 +79,6 @@ namespace DALTEDOR
         #endregion
 
         #region 通过字节流解析信息
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static double analysisMetaInfo(FileStream fileStream,int seek,int length)
         {
             fileStream.Seek(seek, SeekOrigin.Current);
@@ -95,7 +93,6 @@ namespace DALTEDOR
         #endregion
 
         #region 将字节流转化为字符串
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string byteToString(byte[] b)
         {
             string s = string.Empty;
@@ -111,7 +108,6 @@ namespace DALTEDOR
         #endregion
 
         #region 将字节流转化为Double
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static double byteToDouble(byte[] value, bool reverse)
         {
             if (value.Length != 8)

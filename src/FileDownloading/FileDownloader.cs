@@ -1,7 +1,6 @@
 namespace FileDownloading
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.IO;
     using System.Net;
     using System.Windows.Forms;
@@ -20,7 +19,6 @@ namespace FileDownloading
 
         public event DownloadCompletedHandler Completed;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Download(long maxSize, string url, string localFileName)
         {
             bool result = false;
@@ -93,22 +91,18 @@ namespace FileDownloading
             return result;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetStopRequested()
         {
             return this.stopRequested;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStopRequested(bool value)
         {
             this.stopRequested = value;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetUserAgent()
         {
             return this.userAgent;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetUserAgent(string value)
         {
             this.userAgent = value;

@@ -1,7 +1,6 @@
 namespace KeyValueStore
 {
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Two parallel lists where keys[i] pairs with values[i]. Duplicate keys are allowed, and
@@ -12,7 +11,6 @@ namespace KeyValueStore
         private List<string> keys = new List<string>();
         private List<string> values = new List<string>();
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetValueByKey(string key)
         {
             // A missing key gives -1, and the indexer then throws ArgumentOutOfRangeException.
@@ -20,14 +18,12 @@ namespace KeyValueStore
             return this.values[index];
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(string key, string value)
         {
             this.keys.Add(key);
             this.values.Add(value);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Remove(string key)
         {
             // List.Remove drops the first match, the same index IndexOf found, so both lists stay

@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-using System.Runtime.CompilerServices;
 using System.IO;
 
 namespace StreamUtilities
@@ -11,7 +10,6 @@ namespace StreamUtilities
         /// Stream.Read may return fewer bytes than requested, so this loops. A result below count
         /// means the stream ended first.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int ReadFully(byte[] buffer, int offset, int count, Stream stream)
         {
             int total = 0;

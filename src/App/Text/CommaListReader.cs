@@ -4,8 +4,6 @@ namespace App.Text
 {
     internal class CommaListReader
     {
-        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::System.Runtime.CompilerServices.SpecialName]
         public static string[] GetCommaSeparatedValues(){
             string text = ProcessMemory.ProcessPatcher.DecryptString(45246);
             char[] separator = new char[1]

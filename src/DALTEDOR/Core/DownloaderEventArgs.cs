@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace DALTEDOR.Core
 {
@@ -10,7 +9,6 @@ namespace DALTEDOR.Core
 	{
 		private Downloader download;
 		private bool willStart;
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DownloaderEventArgs(Downloader download)
 		{
 			this.download = download;
@@ -20,7 +18,6 @@ namespace DALTEDOR.Core
 		/// willStart stays false when the one-argument constructor is used, because only this
 		/// overload sets it after chaining.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DownloaderEventArgs(Downloader download, bool willStart) : this(download)
 		{
 			this.willStart = willStart;
@@ -28,7 +25,6 @@ namespace DALTEDOR.Core
 
 		public Downloader Downloader
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return download;
@@ -37,7 +33,6 @@ namespace DALTEDOR.Core
 
 		public bool WillStart
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return willStart;

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace DALTEDOR.Core
 {
 	/// <summary>
@@ -8,7 +6,6 @@ namespace DALTEDOR.Core
 	public class SegmentEventArgs : DownloaderEventArgs
 	{
 		private Segment segment;
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SegmentEventArgs(Downloader d, Segment segment) : base(d)
 		{
 			this.segment = segment;
@@ -20,12 +17,10 @@ namespace DALTEDOR.Core
 		/// </summary>
 		public Segment Segment
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return segment;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				segment = value;

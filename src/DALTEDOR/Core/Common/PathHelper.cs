@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.IO;
 
 namespace DALTEDOR.Core.Common
@@ -10,7 +9,6 @@ namespace DALTEDOR.Core.Common
         /// Appends DirectorySeparatorChar when absent, so "C:\Temp" becomes "C:\Temp\" and a path
         /// already ending in it returns unchanged.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static String GetWithBackslash(string path)
         {
             if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
