@@ -17,7 +17,7 @@ namespace DALTEDOR
 
             #region 声明参数
             bool exist = false;
-            double level = 0;
+            double duration = 0;
             double videoDataRate = 0;
             double audioDataRate = 0;
             double width = 0;
@@ -44,7 +44,7 @@ namespace DALTEDOR
                         exist = true;
                         // Each read skips the given number of bytes from the current position,
                         // then takes 8 bytes, so these calls must stay in this order.
-                        level = analysisMetaInfo(fileStream, 16, 8);
+                        duration = analysisMetaInfo(fileStream, 16, 8);
                         width = analysisMetaInfo(fileStream, 8, 8);
                         height = analysisMetaInfo(fileStream, 9, 8);
                         videoDataRate = analysisMetaInfo(fileStream, 16, 8);
@@ -74,7 +74,7 @@ namespace DALTEDOR
                 fileStream.Close();
             }
             #endregion
-            return new FlvMetaInfo(exist, level, videoDataRate, audioDataRate, width, height, filesize, date);
+            return new FlvMetaInfo(exist, duration, videoDataRate, audioDataRate, width, height, filesize, date);
         }
         #endregion
 
