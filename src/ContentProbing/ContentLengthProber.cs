@@ -22,33 +22,33 @@ namespace ContentProbing
             }
         }
 
-        public void Probe(string c, string d)
+        public void Probe(string url, string headerValue)
         {
-            ProbeRequest e = new ProbeRequest();
-            e.Url = c;
-            e.HeaderValue = d;
-            e.Owner = this;
+            ProbeRequest request = new ProbeRequest();
+            request.Url = url;
+            request.HeaderValue = headerValue;
+            request.Owner = this;
             // Each call starts its own thread, and the field keeps only the latest. As a
             // background thread, a pending probe never keeps the process alive.
-            this.probeThread = new Thread(new ThreadStart(e.Run));
+            this.probeThread = new Thread(new ThreadStart(request.Run));
             this.probeThread.IsBackground = true;
             this.probeThread.Start();
         }
 
-        private void FetchContentLength(string c, string d)
+        private void FetchContentLength(string url, string headerValue)
         {
             // Stays zero when the request fails, because any exception is swallowed.
-            long e = 0L;
+            long contentLength = 0L;
             try
             {
-                HttpWebRequest s = (HttpWebRequest)WebRequest.Create(c);
-                s.UserAgent = AppHelpers.AppActions.GetUserAgent();
-                s.Method = ProcessPatcher.DecryptString(0x1410c);
-                s.Headers.Set(ProcessPatcher.DecryptString(0x14116), d);
-                using (WebResponse response = s.GetResponse())
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.UserAgent = AppHelpers.AppActions.GetUserAgent();
+                request.Method = ProcessPatcher.DecryptString(0x1410c);
+                request.Headers.Set(ProcessPatcher.DecryptString(0x14116), headerValue);
+                using (WebResponse response = request.GetResponse())
                 {
                     // Can be -1 when the response carries no length.
-                    e = response.ContentLength;
+                    contentLength = response.ContentLength;
                 }
             }
             catch (Exception)
@@ -60,7 +60,7 @@ namespace ContentProbing
                 // are called on the probe thread, not the UI thread.
                 if (this.completed != null)
                 {
-                    this.completed(c, d, e);
+                    this.completed(url, headerValue, contentLength);
                 }
             }
         }
@@ -77,6 +77,6 @@ namespace ContentProbing
             }
         }
 
-        public delegate void ProbeCompletedHandler(string p0, string p1, long p2);
+        public delegate void ProbeCompletedHandler(string url, string headerValue, long contentLength);
     }
 }
