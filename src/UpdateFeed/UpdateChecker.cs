@@ -39,17 +39,17 @@ namespace UpdateFeed
             xmlNodeList = xmlDoc.SelectNodes(ProcessMemory.ProcessPatcher.DecryptString(0x55CC));
             for (int k = 0; k < xmlNodeList.Count; k++)
             {
-                UpdateFile jnote = new UpdateFile();
-                jnote.Name = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x55F2)].Value.Trim();
-                jnote.Location = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x5600)].Value.Trim();                
+                UpdateFile upd_file = new UpdateFile();
+                upd_file.Name = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x55F2)].Value.Trim();
+                upd_file.Location = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x5600)].Value.Trim();                
                 try
                 {
-                    jnote.Checksum = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x560A)].Value.Trim();
+                    upd_file.Checksum = xmlNodeList.Item(k).Attributes[ProcessMemory.ProcessPatcher.DecryptString(0x560A)].Value.Trim();
                 }
                 catch
                 {
                 }
-                upd_files.Add(jnote);
+                upd_files.Add(upd_file);
             }
 
 

@@ -40,7 +40,7 @@ namespace App.UrlResolution
 
 		private void ResolveWorker()
 		{
-			string text = null;
+			string resolvedUrl = null;
 			HttpWebRequest httpWebRequest = null;
 			try
 			{
@@ -49,7 +49,7 @@ namespace App.UrlResolution
 				httpWebRequest.GetResponse();
 				// Read only after GetResponse returns, when Address holds the final URI after
 				// redirects.
-				text = httpWebRequest.Address.AbsoluteUri;
+				resolvedUrl = httpWebRequest.Address.AbsoluteUri;
 			}
 			catch
 			{
@@ -64,8 +64,8 @@ namespace App.UrlResolution
 			}
 			if (urlResolved != null)
 			{
-				// Runs on the worker thread; text stays null if any step failed.
-				urlResolved(this, key, text);
+				// Runs on the worker thread; resolvedUrl stays null if any step failed.
+				urlResolved(this, key, resolvedUrl);
 			}
 		}
 	}
