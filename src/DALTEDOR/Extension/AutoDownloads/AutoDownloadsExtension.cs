@@ -190,10 +190,7 @@ namespace DALTEDOR.Extension.AutoDownloads
 			// The matrix must exist before Active is set, because Update indexes it.
 			UpdateMatrix();
 
-			TimerCallback callback = TimerCallBack;
-
-			var period = TimeSpan.FromMinutes(1);
-			this.updateTimer = new Timer(callback, null, new TimeSpan(-1), period);
+			this.updateTimer = new Timer(TimerCallBack, null, new TimeSpan(-1), TimeSpan.FromMinutes(1));
 
 			if (parameters.AutoStart)
 				Active = true;

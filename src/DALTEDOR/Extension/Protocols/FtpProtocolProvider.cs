@@ -55,9 +55,7 @@ namespace DALTEDOR.Extension.Protocols
 
 			// The response is not kept here, so the caller owns the returned stream and must close
 			// it.
-			WebResponse response = request.GetResponse();
-			Stream responseStream = response.GetResponseStream();
-			return responseStream;
+			return request.GetResponse().GetResponseStream();
 		}
 
 
