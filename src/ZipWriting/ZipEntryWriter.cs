@@ -9,7 +9,6 @@ namespace ZipWriting
     using ICSharpCode.SharpZipLib.Zip;
     using ICSharpCode.SharpZipLib.Zip.Compression;
     using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
-    using ZipWriting;
 
     /// <summary>
     /// Writes a ZIP archive in one pass: for each entry a local header and then its data, and on
@@ -157,14 +156,14 @@ namespace ZipWriting
                 case CompressionMethod.BZip2:
                     if ((entry.CompressedSize < 0) || (entry.Size < 0) || (entry.Crc < 0))
                     {
-                        flags |= 8;
+                        flags |= (int) GeneralBitFlags.Descriptor;
                     }
                     break;
 
                 case CompressionMethod.Deflated:
                     if ((entry.CompressedSize < 0) || (entry.Size < 0) || (entry.Crc < 0))
                     {
-                        flags |= 8;
+                        flags |= (int) GeneralBitFlags.Descriptor;
                     }
                     break;
             }
@@ -178,11 +177,11 @@ namespace ZipWriting
             // Version needed is 10 for stored entries and 20 for both compressed methods.
             WriteShort(((method == CompressionMethod.Stored) ? VersionNeededStored : VersionNeededCompressed));
 
-            // Bit 8 of the flags means CRC and sizes were not known when the header was written.
+            // The Descriptor flag means CRC and sizes were not known when the header was written.
             // On a seekable stream the header is written with the bit cleared, and CloseEntry
             // later overwrites the zeros. Otherwise the bit stays set and a data descriptor
             // follows the data.
-            if ((flags & 8) == 0)
+            if ((flags & (int) GeneralBitFlags.Descriptor) == 0)
             {
                 WriteShort(flags);
                 WriteShort((byte) method);
@@ -197,7 +196,7 @@ namespace ZipWriting
                 if (baseOutputStream_.CanSeek)
                 {
                     patchEntryHeader = true;
-                    WriteShort((short)(flags & ~8));
+                    WriteShort((short)(flags & ~(int) GeneralBitFlags.Descriptor));
                 }
                 else
                 {
@@ -246,7 +245,7 @@ namespace ZipWriting
 
             // 30 is the fixed local header size. For a 5-byte name and no extra data, the entry's
             // data starts 35 bytes after its offset.
-            archiveOffset += 30 + nameBytes.Length + extraBytes.Length;
+            archiveOffset += ZipConstants.LOCHDR + nameBytes.Length + extraBytes.Length;
 
             currentEntry = entry;
 
@@ -329,13 +328,13 @@ namespace ZipWriting
 
             archiveOffset += compressedSize;
 
-            if ((currentMethod != CompressionMethod.Stored) && ((currentEntry.Flags & 8) != 0))
+            if ((currentMethod != CompressionMethod.Stored) && ((currentEntry.Flags & (int) GeneralBitFlags.Descriptor) != 0))
             {
                 if (patchEntryHeader)
                 {
                     // Cleared so the central directory flags match the local header, which was
-                    // written without bit 8.
-                    currentEntry.Flags &= ~8;
+                    // written without the Descriptor flag.
+                    currentEntry.Flags &= ~(int) GeneralBitFlags.Descriptor;
 
                     position = baseOutputStream_.Position;
                     baseOutputStream_.Seek(headerPatchPosition, SeekOrigin.Begin);
@@ -430,7 +429,7 @@ namespace ZipWriting
                 // The encryption bit is set only here, so the local header never carries it.
                 if (entry.IsCrypted)
                 {
-                    entry.Flags |= 1;
+                    entry.Flags |= (int) GeneralBitFlags.Encrypted;
                 }
 
                 WriteShort(entry.Flags);
@@ -479,7 +478,7 @@ namespace ZipWriting
                 entryCount++;
                 // 46 is the fixed central header size. A 5-byte name with no extra data or comment
                 // adds 51.
-                centralSize += 46 + nameBytes.Length + extraBytes.Length + commentBytes.Length;
+                centralSize += ZipConstants.CENHDR + nameBytes.Length + extraBytes.Length + commentBytes.Length;
             }
 
             WriteInt((int) ZipConstants.ENDSIG);
