@@ -7,7 +7,6 @@ namespace DALTEDOR
     public class FlvDataReader
     {
         #region 获取Flv的元数据属性值
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static FlvMetaInfo GetFlvMetaInfo(string path)
         {
             //判断文件是否存在
@@ -18,7 +17,7 @@ namespace DALTEDOR
 
             #region 声明参数
             bool exist = false;
-            double level = 0;
+            double duration = 0;
             double videoDataRate = 0;
             double audioDataRate = 0;
             double width = 0;
@@ -45,7 +44,7 @@ namespace DALTEDOR
                         exist = true;
                         // Each read skips the given number of bytes from the current position,
                         // then takes 8 bytes, so these calls must stay in this order.
-                        level = analysisMetaInfo(fileStream, 16, 8);
+                        duration = analysisMetaInfo(fileStream, 16, 8);
                         width = analysisMetaInfo(fileStream, 8, 8);
                         height = analysisMetaInfo(fileStream, 9, 8);
                         videoDataRate = analysisMetaInfo(fileStream, 16, 8);
@@ -75,12 +74,11 @@ namespace DALTEDOR
                 fileStream.Close();
             }
             #endregion
-            return new FlvMetaInfo(exist, level, videoDataRate, audioDataRate, width, height, filesize, date);
+            return new FlvMetaInfo(exist, duration, videoDataRate, audioDataRate, width, height, filesize, date);
         }
         #endregion
 
         #region 通过字节流解析信息
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static double analysisMetaInfo(FileStream fileStream,int seek,int length)
         {
             fileStream.Seek(seek, SeekOrigin.Current);
@@ -95,7 +93,6 @@ namespace DALTEDOR
         #endregion
 
         #region 将字节流转化为字符串
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string byteToString(byte[] b)
         {
             string s = string.Empty;
@@ -111,7 +108,6 @@ namespace DALTEDOR
         #endregion
 
         #region 将字节流转化为Double
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static double byteToDouble(byte[] value, bool reverse)
         {
             if (value.Length != 8)
