@@ -121,7 +121,7 @@ namespace DALTEDOR
 		}
 		public void Resume()
 		{
-			mediaPlayer1.PalayResume();
+			mediaPlayer1.Resume();
 		}
 		public void Pause()
 		{
@@ -203,7 +203,7 @@ namespace DALTEDOR
 		}
 		private void SeekToElapsed()
 		{
-            this.mediaPlayer1.DrapPosition(this.elapsedtime);
+            this.mediaPlayer1.SeekVideo(this.elapsedtime);
 		}
 		/// <summary>
 		/// Wired to picStatus.Click; it moves Stop to Playing, Playing to Pause, and Pause back to
@@ -229,7 +229,7 @@ namespace DALTEDOR
 				else
 				{
 					this.elapsedtime = this.mTimeSlider.Value;
-					this.mediaPlayer1.DrapPosition(this.elapsedtime);
+					this.mediaPlayer1.SeekVideo(this.elapsedtime);
 					this.Resume();
 				}
 			}

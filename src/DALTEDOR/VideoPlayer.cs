@@ -228,7 +228,7 @@ namespace DALTEDOR
         /// <summary>
         /// 当暂停后继续播放
         /// </summary>
-        public void PalayResume()
+        public void Resume()
         {
             // Resume works only from Pause; from Stop or Playing it does nothing.
             if (m_PlayMediaState!= PlayMediaState.Pause)
@@ -321,7 +321,7 @@ namespace DALTEDOR
         /// 拖动指定的位置
         /// </summary>
         /// <param name="position">秒</param>
-        public void DrapPosition(int position)
+        public void SeekVideo(int position)
         {
             m_clockTime.Stop();
             

@@ -926,7 +926,7 @@ namespace DALTEDOR
             if (_PlayMediaState == PlayMediaState.Pause)
             {
 
-                this.mediaPlayer1.PalayResume();
+                this.mediaPlayer1.Resume();
 
                 this.tmrDisplayVideoPlayingProcess.Start();
 
@@ -1860,7 +1860,7 @@ namespace DALTEDOR
 
         {
 
-            mediaPlayer1.DrapPosition(this.iCount);
+            mediaPlayer1.SeekVideo(this.iCount);
 
         }
 
