@@ -523,115 +523,115 @@ namespace DALTEDOR
         private void InitIcons()
         {
 
-            HoverImageHandler obj = new HoverImageHandler(this.picBxOpen);
+            HoverImageHandler handler = new HoverImageHandler(this.picBxOpen);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.OpenDown);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.OpenDown);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.OpenHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.OpenHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.OpenNormal);
-
-
-
-            obj = new HoverImageHandler(this.picBxPlayPause);
-
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
-
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
-
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
-
-            obj.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.OpenNormal);
 
 
 
-            obj = new HoverImageHandler(this.picBxPrevious);
+            handler = new HoverImageHandler(this.picBxPlayPause);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.PreviousDown);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.PreviousHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PreviousNormal);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
 
-            obj.SetMouseUpImage(DALTEDOR.Properties.Resources.PreviousHover);
-
-
-
-            obj = new HoverImageHandler(this.picBxNext);
-
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.NextDown);
-
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.NextHover);
-
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.NextNormal);
-
-            obj.SetMouseUpImage(DALTEDOR.Properties.Resources.NextHover);
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
 
 
 
-            obj = new HoverImageHandler(this.picBxPlayStop);
+            handler = new HoverImageHandler(this.picBxPrevious);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.StopDown);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.PreviousDown);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.StopHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.PreviousHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.StopNormal);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PreviousNormal);
 
-            obj.SetMouseUpImage(DALTEDOR.Properties.Resources.StopHover);
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.PreviousHover);
+
+
+
+            handler = new HoverImageHandler(this.picBxNext);
+
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.NextDown);
+
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.NextHover);
+
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.NextNormal);
+
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.NextHover);
+
+
+
+            handler = new HoverImageHandler(this.picBxPlayStop);
+
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.StopDown);
+
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.StopHover);
+
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.StopNormal);
+
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.StopHover);
 
 
 
             //add
 
-            obj = new HoverImageHandler(this.picBxAdd);
+            handler = new HoverImageHandler(this.picBxAdd);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.AddNormal);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.AddNormal);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.AddHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.AddHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.AddNormal);
-
-
-
-            obj = new HoverImageHandler(this.picBxRemove);
-
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.RemoveNormal);
-
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.RemoveHover);
-
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.RemoveNormal);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.AddNormal);
 
 
 
-            obj = new HoverImageHandler(this.picBxDelete);
+            handler = new HoverImageHandler(this.picBxRemove);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.DeleteNormal);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.RemoveNormal);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.DeleteHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.RemoveHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.DeleteNormal);
-
-
-
-            obj = new HoverImageHandler(this.picBxOption);
-
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.OptionNormal);
-
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.OptionHover);
-
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.OptionNormal);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.RemoveNormal);
 
 
 
-            obj = new HoverImageHandler(this.picBxRefresh);
+            handler = new HoverImageHandler(this.picBxDelete);
 
-            obj.SetMouseDownImage(DALTEDOR.Properties.Resources.RefreshNormal);
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.DeleteNormal);
 
-            obj.SetMouseEnterImage(DALTEDOR.Properties.Resources.RefreshHover);
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.DeleteHover);
 
-            obj.SetMouseLeaveImage(DALTEDOR.Properties.Resources.RefreshNormal);
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.DeleteNormal);
 
-            obj.SetMouseUpImage(DALTEDOR.Properties.Resources.RefreshHover);
+
+
+            handler = new HoverImageHandler(this.picBxOption);
+
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.OptionNormal);
+
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.OptionHover);
+
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.OptionNormal);
+
+
+
+            handler = new HoverImageHandler(this.picBxRefresh);
+
+            handler.SetMouseDownImage(DALTEDOR.Properties.Resources.RefreshNormal);
+
+            handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.RefreshHover);
+
+            handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.RefreshNormal);
+
+            handler.SetMouseUpImage(DALTEDOR.Properties.Resources.RefreshHover);
 
         }
 
@@ -718,9 +718,9 @@ namespace DALTEDOR
                     if (strDur == ProcessPatcher.DecryptString(53092) || strDur.Length == 0 || Convert.ToInt32(strDur) < 1)
                     {
 
-                        long utLenth = MediaLength.GetVideoDuration(strFileName);
+                        long duration = MediaLength.GetVideoDuration(strFileName);
 
-                        if (utLenth < 1)
+                        if (duration < 1)
                         {
 
                             drv[ProcessPatcher.DecryptString(53174)] = ProcessPatcher.DecryptString(53106);
@@ -731,7 +731,7 @@ namespace DALTEDOR
                         else
                         {
 
-                            strDur = utLenth.ToString();
+                            strDur = duration.ToString();
 
                         }
                     }
@@ -851,34 +851,34 @@ namespace DALTEDOR
 
 
 
-                HoverImageHandler obj1 = new HoverImageHandler(this.picBxPlayPause);
+                HoverImageHandler handler = new HoverImageHandler(this.picBxPlayPause);
 
-                obj1.SetImage(DALTEDOR.Properties.Resources.PauseNormal);
+                handler.SetImage(DALTEDOR.Properties.Resources.PauseNormal);
 
-                obj1.SetMouseDownImage(DALTEDOR.Properties.Resources.PauseDown);
+                handler.SetMouseDownImage(DALTEDOR.Properties.Resources.PauseDown);
 
-                obj1.SetMouseEnterImage(DALTEDOR.Properties.Resources.PauseHover);
+                handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.PauseHover);
 
-                obj1.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PauseNormal);
+                handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PauseNormal);
 
-                obj1.SetMouseUpImage(DALTEDOR.Properties.Resources.PauseHover);
+                handler.SetMouseUpImage(DALTEDOR.Properties.Resources.PauseHover);
 
             }
 
             else if (_PlayMediaState == PlayMediaState.Pause)
             {
 
-                HoverImageHandler obj1 = new HoverImageHandler(this.picBxPlayPause);
+                HoverImageHandler handler = new HoverImageHandler(this.picBxPlayPause);
 
-                obj1.SetImage(DALTEDOR.Properties.Resources.PlayNormal);
+                handler.SetImage(DALTEDOR.Properties.Resources.PlayNormal);
 
-                obj1.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
+                handler.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
 
-                obj1.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
+                handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
 
-                obj1.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
+                handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
 
-                obj1.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
+                handler.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
 
             }
 
@@ -899,17 +899,17 @@ namespace DALTEDOR
 
 
 
-                HoverImageHandler obj1 = new HoverImageHandler(this.picBxPlayPause);
+                HoverImageHandler handler = new HoverImageHandler(this.picBxPlayPause);
 
-                obj1.SetImage(DALTEDOR.Properties.Resources.PlayNormal);
+                handler.SetImage(DALTEDOR.Properties.Resources.PlayNormal);
 
-                obj1.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
+                handler.SetMouseDownImage(DALTEDOR.Properties.Resources.PlayDown);
 
-                obj1.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
+                handler.SetMouseEnterImage(DALTEDOR.Properties.Resources.PlayHover);
 
-                obj1.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
+                handler.SetMouseLeaveImage(DALTEDOR.Properties.Resources.PlayNormal);
 
-                obj1.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
+                handler.SetMouseUpImage(DALTEDOR.Properties.Resources.PlayHover);
 
             }
 
@@ -1913,15 +1913,15 @@ namespace DALTEDOR
 
         {
 
-            Array a = (Array)e.Data.GetData(DataFormats.FileDrop, false);
+            Array files = (Array)e.Data.GetData(DataFormats.FileDrop, false);
 
             StringBuilder sbFileName = new StringBuilder();
 
-            for (int i = 0; i < a.Length; i++) //Returns files
+            for (int i = 0; i < files.Length; i++) //Returns files
 
             {
 
-                string strFileFullName = a.GetValue(i).ToString();
+                string strFileFullName = files.GetValue(i).ToString();
 
                 if (AppHelpers.AppActions.IsFile(strFileFullName))
 
@@ -2009,7 +2009,7 @@ namespace DALTEDOR
         private void pnlPlayWindow_DragDrop(object sender, DragEventArgs e)
         {
 
-            Array a = (Array)e.Data.GetData(DataFormats.FileDrop, false);
+            Array files = (Array)e.Data.GetData(DataFormats.FileDrop, false);
 
 
 
@@ -2023,11 +2023,11 @@ namespace DALTEDOR
 
             StringBuilder sbFileName = new StringBuilder();
 
-            for (int i = 0; i < a.Length; i++) //Returns files
+            for (int i = 0; i < files.Length; i++) //Returns files
 
             {
 
-                string strFileFullName = a.GetValue(i).ToString();
+                string strFileFullName = files.GetValue(i).ToString();
 
                 if (AppHelpers.AppActions.IsFile(strFileFullName))
                 {
@@ -2113,16 +2113,16 @@ namespace DALTEDOR
 
 
 
-            LinkLabel obj = sender as LinkLabel;
+            LinkLabel link = sender as LinkLabel;
 
 
 
             // The link does nothing until SetAdvertiseInfo has stored a target in Tag.
-            if (obj.Tag == null) return;
+            if (link.Tag == null) return;
 
 
 
-            strUrl = obj.Tag.ToString();
+            strUrl = link.Tag.ToString();
 
 
 
