@@ -111,7 +111,6 @@ namespace DALTEDOR
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
-            UserControl m = this;
             if (e.Button == MouseButtons.Left)
             {
                 switch (dir)
@@ -119,16 +118,16 @@ namespace DALTEDOR
                     case ResizeZone.MIDDLE:
                         // A move keeps the size, so only the edges are held inside the limits the
                         // edge drags use.
-                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Bottom + (e.Y - oldPoint.Y) <= size_pos.HeightMax + size_pos.TopMin)
-                            m.Top = m.Top + (e.Y - oldPoint.Y);
-                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Right + (e.X - oldPoint.X) <= size_pos.WidthMax + size_pos.LeftMin)
-                            m.Left = m.Left + e.X - oldPoint.X;
+                        if (Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && Bottom + (e.Y - oldPoint.Y) <= size_pos.HeightMax + size_pos.TopMin)
+                            Top = Top + (e.Y - oldPoint.Y);
+                        if (Left + (e.X - oldPoint.X) >= size_pos.LeftMin && Right + (e.X - oldPoint.X) <= size_pos.WidthMax + size_pos.LeftMin)
+                            Left = Left + e.X - oldPoint.X;
                         break;
                     case ResizeZone.BOTTOM:
                         // The bottom edge may not pass HeightMax + TopMin, which is 190 + (-3) =
                         // 187 with the constructor limits.
-                        if (m.Top + m.Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
-                            m.Height = m.Height + e.Y - clickedPoint.Y;
+                        if (Top + Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
+                            Height = Height + e.Y - clickedPoint.Y;
                         clickedPoint.X = e.X;
                         clickedPoint.Y = e.Y;
                         break;
@@ -136,78 +135,78 @@ namespace DALTEDOR
                         // The right edge may not pass WidthMax + LeftMin. With the constructor
                         // limits that is 250 + (-3) = 247, the same right edge that
                         // ResetPosAndSize produces.
-                        if (m.Left + m.Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
-                            m.Width = m.Width + e.X - clickedPoint.X;
-                        if (m.Top + m.Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
-                            m.Height = m.Height + e.Y - clickedPoint.Y;
+                        if (Left + Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
+                            Width = Width + e.X - clickedPoint.X;
+                        if (Top + Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
+                            Height = Height + e.Y - clickedPoint.Y;
                         clickedPoint.X = e.X;
                         clickedPoint.Y = e.Y;
                         break;
                     case ResizeZone.RIGHT:
-                        if (m.Left + m.Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
-                            m.Width = m.Width + e.X - clickedPoint.X;
+                        if (Left + Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
+                            Width = Width + e.X - clickedPoint.X;
                         clickedPoint.X = e.X;
                         clickedPoint.Y = e.Y;
                         break;
                     case ResizeZone.TOP:
-                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
+                        if (Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
                         {
-                            m.Top = m.Top + (e.Y - oldPoint.Y);
-                            m.Height = m.Height - (e.Y - oldPoint.Y);
+                            Top = Top + (e.Y - oldPoint.Y);
+                            Height = Height - (e.Y - oldPoint.Y);
                         }
                         break;
                     case ResizeZone.LEFT:
-                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
+                        if (Left + (e.X - oldPoint.X) >= size_pos.LeftMin && Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
                         {
-                            m.Left = m.Left + e.X - oldPoint.X;
-                            m.Width = m.Width - (e.X - oldPoint.X);
+                            Left = Left + e.X - oldPoint.X;
+                            Width = Width - (e.X - oldPoint.X);
                         }
                         break;
                     case ResizeZone.LEFT_BOTTOM:
-                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
+                        if (Left + (e.X - oldPoint.X) >= size_pos.LeftMin && Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
                         {
-                            m.Left = m.Left + e.X - oldPoint.X;
-                            m.Width = m.Width - (e.X - oldPoint.X);
+                            Left = Left + e.X - oldPoint.X;
+                            Width = Width - (e.X - oldPoint.X);
                         }
 
-                        if (m.Top + m.Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
-                            m.Height = m.Height + e.Y - clickedPoint.Y;
+                        if (Top + Height + e.Y - clickedPoint.Y <= size_pos.HeightMax + size_pos.TopMin)
+                            Height = Height + e.Y - clickedPoint.Y;
                         clickedPoint.X = e.X;
                         clickedPoint.Y = e.Y;
                         break;
                     case ResizeZone.RIGHT_TOP:
-                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
+                        if (Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
                         {
-                            m.Top = m.Top + (e.Y - oldPoint.Y);
-                            m.Height = m.Height - (e.Y - oldPoint.Y);
+                            Top = Top + (e.Y - oldPoint.Y);
+                            Height = Height - (e.Y - oldPoint.Y);
                         }
-                        if (m.Left + m.Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
-                            m.Width = m.Width + e.X - clickedPoint.X;
+                        if (Left + Width + e.X - clickedPoint.X <= size_pos.WidthMax + size_pos.LeftMin)
+                            Width = Width + e.X - clickedPoint.X;
                         clickedPoint.X = e.X;
                         clickedPoint.Y = e.Y;
                         break;
                     case ResizeZone.LEFT_TOP:
-                        if (m.Left + (e.X - oldPoint.X) >= size_pos.LeftMin && m.Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
+                        if (Left + (e.X - oldPoint.X) >= size_pos.LeftMin && Width - (e.X - oldPoint.X) >= size_pos.WidthMin)
                         {
-                            m.Left = m.Left + e.X - oldPoint.X;
-                            m.Width = m.Width - (e.X - oldPoint.X);
+                            Left = Left + e.X - oldPoint.X;
+                            Width = Width - (e.X - oldPoint.X);
                         }
-                        if (m.Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && m.Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
+                        if (Top + (e.Y - oldPoint.Y) >= size_pos.TopMin && Height - (e.Y - oldPoint.Y) >= size_pos.HeightMin)
                         {
-                            m.Top = m.Top + (e.Y - oldPoint.Y);
-                            m.Height = m.Height - (e.Y - oldPoint.Y);
+                            Top = Top + (e.Y - oldPoint.Y);
+                            Height = Height - (e.Y - oldPoint.Y);
                         }
                         break;
                 }
                 //---to min width height---
-                if (m.Width < size_pos.WidthMin) m.Width = size_pos.WidthMin;
-                if (m.Height < size_pos.HeightMin) m.Height = size_pos.HeightMin;
+                if (Width < size_pos.WidthMin) Width = size_pos.WidthMin;
+                if (Height < size_pos.HeightMin) Height = size_pos.HeightMin;
             }
             else
             {
                 // With no button held, each move only selects the zone and its cursor. Dragging
                 // then uses the zone that was selected last.
-                dir = dirPointer(m.Size, e);
+                dir = dirPointer(Size, e);
                 switch (dir)
                 {
                     case ResizeZone.NONE:
