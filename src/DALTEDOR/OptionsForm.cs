@@ -230,10 +230,10 @@ namespace DALTEDOR
 		/// </summary>
 		private void btnDefaultFolder_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog f = new FolderBrowserDialog();
-			if (f.ShowDialog() == DialogResult.OK)
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				txtDefaultFolder.Text = f.SelectedPath;
+				txtDefaultFolder.Text = dialog.SelectedPath;
 			}
 		}
 

@@ -11,8 +11,8 @@ namespace FileDownload
     {
         public bool DownloadFile(string url, string destination)
         {
-            bool b = false;
-            int bc;
+            bool success = false;
+            int bytesRead;
             Stream s = null;
             FileStream f = null;
             byte[] buff = new byte[1024];
@@ -28,15 +28,15 @@ namespace FileDownload
                 s = response.GetResponseStream();
                 // Read returns 0 only at the end of the stream. A shorter read is not the end, so
                 // only the returned count is written.
-                bc = s.Read(buff, 0, 1024);
-                while (bc > 0)
+                bytesRead = s.Read(buff, 0, 1024);
+                while (bytesRead > 0)
                 {
-                    f.Write(buff, 0, bc);
-                    bc = s.Read(buff, 0, 1024);
+                    f.Write(buff, 0, bytesRead);
+                    bytesRead = s.Read(buff, 0, 1024);
                 }
                 // Any exception skips this and leaves the result false. The file, stream and
                 // response are still closed in finally.
-                b = true;
+                success = true;
             }
             catch (Exception ex)
             {
@@ -51,14 +51,14 @@ namespace FileDownload
                 if (response != null)
                     response.Close();
             }
-            return b;
+            return success;
         }
         public bool DownloadToStream(string url, out Stream result)
         {
             // If any step throws, result stays null.
             result = null;
-            bool b = false;
-            int bc;
+            bool success = false;
+            int bytesRead;
             Stream s=null;
             MemoryStream m;
             byte[] buff = new byte[1024];
@@ -70,14 +70,14 @@ namespace FileDownload
                 HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
                 response = webRequest.GetResponse();
                 s = response.GetResponseStream();
-                bc = s.Read(buff, 0, 1024);
-                while (bc > 0)
+                bytesRead = s.Read(buff, 0, 1024);
+                while (bytesRead > 0)
                 {
-                    m.Write(buff, 0, bc);
-                    bc = s.Read(buff, 0, 1024);
+                    m.Write(buff, 0, bytesRead);
+                    bytesRead = s.Read(buff, 0, 1024);
                 }
                 result = m;
-                b = true;
+                success = true;
             }
             catch (Exception ex)
             {
@@ -88,7 +88,7 @@ namespace FileDownload
                 if (response != null)
                     response.Close();
             }
-            return b;
+            return success;
         }
     }
 }
