@@ -35,22 +35,22 @@ namespace DALTEDOR
         /// Attaches the close handler to the control, its children and, through recursion, every
         /// deeper level, so clicking anywhere dismisses the dialog.
         /// </summary>
-        private void SetAllControlClick(Control theControl)
+        private void SetAllControlClick(Control control)
         {
-            theControl.Click += M_Click;
-            foreach (Control theControl2 in theControl.Controls)
+            control.Click += AnyControl_Click;
+            foreach (Control child in control.Controls)
             {
-                theControl2.Click += M_Click;
-                if (theControl2.Controls.Count > 0)
+                child.Click += AnyControl_Click;
+                if (child.Controls.Count > 0)
                 {
-                    foreach (Control theControl3 in theControl2.Controls)
+                    foreach (Control grandchild in child.Controls)
                     {
-                        SetAllControlClick(theControl3);
+                        SetAllControlClick(grandchild);
                     }
                 }
             }
         }
-        private void M_Click(object sender, EventArgs e)
+        private void AnyControl_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -277,7 +277,7 @@ namespace DALTEDOR
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Load += new System.EventHandler(this.AboutForm_Load);
-            this.Click += new System.EventHandler(this.M_Click);
+            this.Click += new System.EventHandler(this.AnyControl_Click);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

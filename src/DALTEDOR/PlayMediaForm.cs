@@ -143,9 +143,9 @@ namespace DALTEDOR
 	    //取大小
 		private void FitToMedia(string filename)
 		{
-			Size size1 = this.GetMediaSize(filename);
+			Size size = this.GetMediaSize(filename);
 			// The form is the picture plus 6 wide and 104 high; e.g. 640x360 gives 646x464.
-			this.Size = (new Size(size1.Width + 6, size1.Height + 100 + 4));
+			this.Size = (new Size(size.Width + 6, size.Height + 100 + 4));
 		}
 	    //用来取媒体宽高然后释放
 		private Size GetMediaSize(string filename)
@@ -158,22 +158,22 @@ namespace DALTEDOR
 		}
 		protected void PlayMediaForm_Resize(object sender, EventArgs e)
 		{
-			Size size1 = new Size(mediaPlayer1.Width, mediaPlayer1.Height);
-			if (size1.Width < 240)
+			Size size = new Size(mediaPlayer1.Width, mediaPlayer1.Height);
+			if (size.Width < 240)
 			{
 				// Unsubscribed while setting the size so the change does not re-enter this
 				// handler. The video area is kept at least 240x180; e.g. a player width of 200
 				// sets the form width to 246.
 				this.Resize -= new EventHandler(PlayMediaForm_Resize);
-				size1.Width = 240;
-				this.Width = (size1.Width + 6);
+				size.Width = 240;
+				this.Width = (size.Width + 6);
 				this.Resize += new EventHandler(PlayMediaForm_Resize);
 			}
-			if (size1.Height < 180)
+			if (size.Height < 180)
 			{
 				this.Resize -= new EventHandler(PlayMediaForm_Resize);
-				size1.Height = 180;
-				this.Height = (size1.Height + 100 + 4);
+				size.Height = 180;
+				this.Height = (size.Height + 100 + 4);
 				this.Resize += new EventHandler(PlayMediaForm_Resize);
 			}
 		}
